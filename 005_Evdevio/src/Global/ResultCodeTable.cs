@@ -1,0 +1,9 @@
+namespace Evdevio.Global
+{
+    /// <summary>
+    /// Internal and empty, with no members.
+    /// </summary>
+    class ResultCodeTable
+    {
+    }
+}
