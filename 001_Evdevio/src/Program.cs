@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Evdevio.NamedPipe;
-using Evdevio.Navigation;
 using Evdevio.Properties;
 using Evdevio.Message.Server;
-using Evdevio.Message.Client;
 using Evdevio.Proxy.Server;
 using Evdevio.Worker;
 using Evdevio.Config;

@@ -24,6 +24,15 @@ namespace Evdevio
     }
 
     /// <summary>
+    /// The COM event interface of the broker; it raises no events.
+    /// </summary>
+    [Guid("7D3C1F52-2B4E-4F0A-9C61-5E8A4B2D9F10")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface EvdevioService_Events
+    {
+    }
+
+    /// <summary>
     /// Only the interface members are exposed to COM, because ClassInterfaceType.None generates no
     /// class interface.
     /// </summary>

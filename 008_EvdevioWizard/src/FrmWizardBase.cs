@@ -78,7 +78,7 @@ namespace Evdevio.Wizard {
         /// title-bar drag. Returning true keeps the original click from reaching the control.
         /// Handles that are not .NET controls give null and are ignored.
         /// </summary>
-        public bool PreFilterMessage(ref Message m) {
+        public bool PreFilterMessage(ref System.Windows.Forms.Message m) {
             if(m.Msg == WM_LBUTTONDOWN &&
                 this.controlsToMove.Contains(Control.FromHandle(m.HWnd))) {
                    ReleaseCapture();

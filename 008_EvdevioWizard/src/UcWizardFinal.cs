@@ -281,7 +281,7 @@ namespace Evdevio.Wizard
                 }
 
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 // Errors are only written to the console, so the caller never learns that the
                 // print settings failed.

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Evdevio.Config;
 using Evdevio.Util;
-using Evdevio.PelmeRel.HnApi;
 
 namespace Evdevio.Wizard
 {

@@ -1,15 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PBServiceCommon;
-using PBComm;
 using System.Security.Cryptography;
-using PBNet;
-using PBCommonUI;
-using PBService;
-using pb.Common;
 using log4net;
-using PBPharmComm;
 using slf4net;
 
 namespace  Evdevio.Custom

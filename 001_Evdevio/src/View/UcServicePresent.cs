@@ -11,12 +11,12 @@ using Evdevio.Const;
 using Evdevio.Record;
 using Evdevio.Data.Model;
 using Evdevio.Dialog;
-using Evdevio.Message.Logic;
 using Evdevio.Encrypt;
 using Evdevio.Message.Service;
 using Evdevio.Message.Agent;
 using Evdevio.Config;
 using slf4net;
+using Evdevio.Util;
 namespace Evdevio.View
 {
     public class UcServicePresent : UserControl, IEventHandler

@@ -10,10 +10,10 @@ namespace NetFwTypeLib {
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         bool FirewallEnabled {
             [System.Runtime.InteropServices.DispIdAttribute(2)]
-            [System.Runtime.InteropServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             get;
             [System.Runtime.InteropServices.DispIdAttribute(2)]
-            [System.Runtime.InteropServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             [param: System.Runtime.InteropServices.In()]
             set;
         }
@@ -21,10 +21,10 @@ namespace NetFwTypeLib {
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         bool ExceptionsNotAllowed {
             [System.Runtime.InteropServices.DispIdAttribute(3)]
-            [System.Runtime.InteropServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             get;
             [System.Runtime.InteropServices.DispIdAttribute(3)]
-            [System.Runtime.InteropServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             [param: System.Runtime.InteropServices.In()]
             set;
         }
@@ -33,7 +33,7 @@ namespace NetFwTypeLib {
         INetFwAuthorizedApplications AuthorizedApplications {
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             [System.Runtime.InteropServices.DispIdAttribute(10)]
-            [System.Runtime.InteropServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             get;
         }
     }
@@ -126,9 +126,9 @@ namespace Evdevio.Types {
     
     public enum NetHostStatus {
         
-        DEAD,
+        Disconnect,
         
-        LIVE,
+        Connect,
     }
     
     public enum DataPcTypes {
@@ -136,6 +136,8 @@ namespace Evdevio.Types {
         MAIN,
         
         SUB,
+
+        MainDataPc = MAIN,
     }
     
     public enum NameSourceTypes {
@@ -143,6 +145,11 @@ namespace Evdevio.Types {
         FROM_PROG,
         
         FROM_USER,
+
+        // The name chosen in this program's pharmacist setting.
+        PHARMACIST_SETTING = FROM_USER,
+
+        IN_PROGRAM_SELECT = FROM_USER,
     }
 }
 namespace Evdevio.Util {

@@ -4,6 +4,7 @@ namespace Evdevio.Net.Handler {
 		/// Four-byte end-of-message marker, carriage return and line feed twice.
 		/// </summary>
 		public static readonly byte[] MSG_DELIMTER_BYTES = new byte[] {0x0d, 0x0a, 0x0d, 0x0a}; //CR,LF,CR,LF
+		public static readonly string MSG_DELIMTER = "\r\n\r\n";
 		
 		/// <summary>
 		/// Callers read GetMessage only once this is true.

@@ -32,7 +32,7 @@ namespace Evdevio.Net.Tcp {
 		public void Close() {
 			try {
 				Handle.Close();
-			}catch(Exception exception) {
+			}catch(System.Exception exception) {
 				_logger.Error(exception, "[Method]Close");
 			}
 		}
@@ -90,7 +90,7 @@ namespace Evdevio.Net.Tcp {
 					_logger.Error(se, "[Method]HandleInputAsync-SocketException");
 				}
 				asyncSvrHandle.Close();
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				// ObjectDisposedException means the socket was already closed, so it is neither
 				// logged nor closed again.
 				if (e is ObjectDisposedException == false) {
@@ -108,7 +108,7 @@ namespace Evdevio.Net.Tcp {
 				int sizeSent = asyncCliHandle.Handle.EndSend(asyncResult);
 				
 				_logger.Debug("총 " + sizeSent + " bytes가 전송됨.");
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				_logger.Error(e, "비동기 전송처리중 에러 발생");
 			}
 		}
@@ -118,7 +118,7 @@ namespace Evdevio.Net.Tcp {
 			AsyncTcpEventHandler asyncCliHandle = (AsyncTcpEventHandler)asyncResult.AsyncState;
 			try {
 				asyncCliHandle.Handle.EndDisconnect(asyncResult);
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				_logger.Error(e, "비동기 소켓 Close시에 에러 발생");
 			}
 		}

@@ -69,7 +69,7 @@ namespace Evdevio.Net.Tcp {
 				
 				Handle.Close();
 				Handle = null;
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				// Releases anything waiting on the event if the loop fails.
 				allDone.Set();
 				_logger.Error("While Listening & Accepting connection, Exception occured", e);

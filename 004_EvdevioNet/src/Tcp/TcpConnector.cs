@@ -1,5 +1,4 @@
 using Evdevio.Net.Handler;
-using SelreBex.Packet;
 using System;
 using System.Net.Sockets;
 using slf4net;
@@ -80,7 +79,7 @@ namespace Evdevio.Net.Tcp
                     _logger.Error(se, "[Method]HandleInputAsync-SocketException");
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // A disposed socket, such as one closed by Dispose during a read, is not logged.
                 if (!(ex is ObjectDisposedException))

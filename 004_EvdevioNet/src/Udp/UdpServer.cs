@@ -67,7 +67,7 @@ namespace Evdevio.Net.Udp {
 						}
 					}
 				}
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				_logger.Error(e, "[Method]handleService");
 			}
 		}
@@ -93,7 +93,7 @@ namespace Evdevio.Net.Udp {
 				// does.
 				DoListen = false;
 				base.Close();
-			} catch (Exception e) {
+			} catch (System.Exception e) {
 				_logger.Error(e, "[Method]Close");
 			}
 

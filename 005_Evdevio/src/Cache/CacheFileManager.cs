@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Evdevio.Utils;
 using Evdevio.Global;
 using slf4net;
 
@@ -173,7 +172,7 @@ namespace Evdevio.Cache
                     resource.FileCreateTime = DateTimeOffset.Now;
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[Method]AddCacheFile - 파일 쓰기 에러");
             }

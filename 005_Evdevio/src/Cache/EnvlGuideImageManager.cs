@@ -1,4 +1,3 @@
-using Evdevio.Utils;
 using System.IO;
 
 namespace Evdevio.Cache

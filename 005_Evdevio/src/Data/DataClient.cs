@@ -8,7 +8,7 @@ using Evdevio.Message.Internal;
 using Evdevio.Net;
 using Evdevio.Net.Handler;
 using Evdevio.Net.Tcp;
-using Slf4Net;
+using slf4net;
 using System;
 using System.Collections.Generic;
 
@@ -88,7 +88,7 @@ namespace Evdevio.Data {
                     return false;
                 }
 
-            } catch (Exception ex) {
+            } catch (System.Exception ex) {
                 _logger.Error(ex, "[SendPing] {0} 데이터 서버에 Ping 메시지 전송 중 에러 발생.", targetIpAddress);
 
                 return false;
@@ -550,7 +550,7 @@ namespace Evdevio.Data {
 
                 rspInterMsg = this.sendMessage(dataPcIpAddress, reqInterMsg);
 
-            } catch (Exception ex) {
+            } catch (System.Exception ex) {
                 _logger.Error(ex, "[sendMessage] {0} 데이터 PC에 서비스 요청 중 에러 발생", dataPcIpAddress);
 
                 // The error is logged here and then passed on to the caller.

@@ -86,7 +86,7 @@ namespace Evdevio.Message
                     {
                         handler.HandleInput(message);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         _logger.Error("메시지처리 중에 예외 발생함.", ex);
                     }

@@ -275,7 +275,7 @@ namespace Evdevio.Record
 
                         _logger.Debug("[removeOldFiles] {0} 파일 삭제 함.", file);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         _logger.Error(ex, "[removeOldFiles] {0} 파일 삭제 중 에러 발생함.", file);
                     }
@@ -291,7 +291,7 @@ namespace Evdevio.Record
 
                 File.AppendAllText(GetWorkingFilePath(), "," + jsonObjStr, Encoding.UTF8);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[StoreServiceRecord] 서비스 레코드 저장 중 에러 발생");
             }
@@ -349,7 +349,7 @@ namespace Evdevio.Record
 
                 result = convertFileContentToObjects(fileContent);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[loadingRecordFromTextFile] 현재 레코드 파일에서 레코드를 읽어서 처리하는 중에 에러가 발생함.");
             }
@@ -455,7 +455,7 @@ namespace Evdevio.Record
 
                         _logger.Debug("[removeOldFiles] {0} 파일 삭제 함.", file);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         _logger.Error(ex, "[removeOldFiles] {0} 파일 삭제 중 에러 발생함.", file);
                     }
@@ -507,7 +507,7 @@ namespace Evdevio.Record
 
                         File.Delete(file.FullName);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         _logger.Error(ex, "[compressFiles] {0} 파일 압축 중 에러 발생함.", file.Name);
                     }
@@ -529,7 +529,7 @@ namespace Evdevio.Record
 
                 File.AppendAllText(GetWorkingFilePath(), "," + jsonObjStr, Encoding.UTF8);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[StoreServiceRecord] 서비스 레코드 저장 중 에러 발생");
             }
@@ -567,7 +567,7 @@ namespace Evdevio.Record
                     result.Sort();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[GetWorkingRecords] 현재 레코드 파일에서 레코드를 읽어서 처리하는 중에 에러가 발생함.");
             }
@@ -609,7 +609,7 @@ namespace Evdevio.Record
                 result = convertFileContentToObjects(fileContent);
                 result.Sort();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[loadingRecordFromTextFile] 현재 레코드 파일에서 레코드를 읽어서 처리하는 중에 에러가 발생함.");
             }
@@ -642,7 +642,7 @@ namespace Evdevio.Record
                             zip.ExtractAll(System.IO.Path.GetTempPath(), ExtractExistingFileAction.OverwriteSilently);
                         }
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         _logger.Error(ex, "[loadingRecordFromCompressFile] 현재 레코드 파일에서 레코드를 읽어서 처리하는 중에 에러가 발생함.");
                     }
@@ -658,7 +658,7 @@ namespace Evdevio.Record
                     File.Delete(tempfileName);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[loadingRecordFromCompressFile] 파일에서 레코드를 읽어서 처리하는 중에 에러가 발생함.");
             }

@@ -38,7 +38,7 @@ namespace Evdevio.Data.Manager
 
                 server = new DataInterfaceServer();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[BeforeExecute] 서비스 처리 준비전 에러 발생.");
             }

@@ -78,7 +78,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdDoctorService]Message Sending Error");
             }
@@ -163,7 +163,7 @@ namespace Evdevio.Data.Server
                 }
 
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 customerDrugQryRspMsg.Result = "F";
                 customerDrugQryRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CUS", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -177,7 +177,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestCustomerDrug]Message Sending Error");
             }
@@ -278,7 +278,7 @@ namespace Evdevio.Data.Server
                         customerUpdReqMsg.CustomerId, customerUpdReqMsg.Name, customerUpdReqMsg.BirthDate, customerUpdReqMsg.GenderCode);
                 }
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 generalRspMsg.Result = "F";
                 generalRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CUS", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -291,7 +291,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdCustomerData]Message Sending Error");
             }
@@ -338,7 +338,7 @@ namespace Evdevio.Data.Server
                         customerDataReqMsg.CustomerId, customerDataReqMsg.Name, customerDataReqMsg.BirthDate);
                 }
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 customerDataRspMsg.Result = "F";
                 customerDataRspMsg.DataCount = 0;
@@ -353,7 +353,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestFindCustomer]Message Sending Error");
             }
@@ -402,7 +402,7 @@ namespace Evdevio.Data.Server
                         doctorReqMsg.HospitalOrgCode, doctorReqMsg.DoctorNo, doctorReqMsg.HospitalName, doctorReqMsg.DoctorName);
                 }
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 doctorRspMsg.Result = "F";
                 doctorRspMsg.DataCount = 0;
@@ -416,7 +416,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMessage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestFindDoctorService]Message Sending Error");
             }
@@ -454,7 +454,7 @@ namespace Evdevio.Data.Server
                 generalRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CUS", InternalMessageResultCodeTable.ResultCode.SUCCESS);
                 generalRspMsg.ResultDesc = InternalMessageResultCodeTable.GetResultCodeDesc(InternalMessageResultCodeTable.ResultCode.SUCCESS);
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 generalRspMsg.Result = "F";
                 generalRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CUS", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -467,7 +467,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdDoctorService]Message Sending Error");
             }
@@ -687,7 +687,7 @@ namespace Evdevio.Data.Server
                         customerContentReqMsg.CustomerId);
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 contentRspMsg.Result = "F";
                 contentRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -701,7 +701,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestFindCusotmerContents]Message Sending Error");
             }
@@ -730,7 +730,7 @@ namespace Evdevio.Data.Server
                 updContentsRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.SUCCESS);
                 updContentsRspMsg.ResultDesc = InternalMessageResultCodeTable.GetResultCodeDesc(InternalMessageResultCodeTable.ResultCode.SUCCESS);
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 updContentsRspMsg.Result = "F";
                 updContentsRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -744,7 +744,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdCusotmerContents]Message Sending Error");
             }
@@ -778,7 +778,7 @@ namespace Evdevio.Data.Server
                         customerContentsDelReqMsg.CustomerId, customerContentsDelReqMsg.ContentSeq, customerContentsDelReqMsg.IssueDate);
                 }
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 delContentsRspMsg.Result = "F";
                 delContentsRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -792,7 +792,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMasssage.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestDelCusotmerContents]Message Sending Error");
             }
@@ -878,7 +878,7 @@ namespace Evdevio.Data.Server
                         pharmacistReqMsg.Name);
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 pharmacistRspMsg.Result = "F";
                 pharmacistRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -892,7 +892,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMsg.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestFindPharmacist]Message Sending Error");
             }
@@ -932,7 +932,7 @@ namespace Evdevio.Data.Server
                 pharmacistUpdRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.SUCCESS);
                 pharmacistUpdRspMsg.ResultDesc = InternalMessageResultCodeTable.GetResultCodeDesc(InternalMessageResultCodeTable.ResultCode.SUCCESS);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 pharmacistUpdRspMsg.Result = "F";
                 pharmacistUpdRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -945,7 +945,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMsg.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdPharmacist]Message Sending Error");
             }
@@ -975,7 +975,7 @@ namespace Evdevio.Data.Server
                         pharmacistDelReqMsg.PharmacistId);
                 }
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 pharmacistDelRspMsg.Result = "F";
                 pharmacistDelRspMsg.ResultCode = InternalMessageResultCodeTable.GetResultCode("CNTN", InternalMessageResultCodeTable.ResultCode.ETC_ERROR);
@@ -988,7 +988,7 @@ namespace Evdevio.Data.Server
             {
                 handler.Send(responseMsg.GetMessageBytes());
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 _logger.Error(e, "[handleRequestUpdCusotmerContents]Message Sending Error");
             }

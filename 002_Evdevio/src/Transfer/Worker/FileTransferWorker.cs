@@ -85,7 +85,7 @@ namespace Evdevio.Transfer.Worker
                     _logger.Info("가져온 DB 파일 이름변경 저장 성공 - {0}", dbtFilename);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "메인데이터 PC로부터 DB 파일을 가져와 복사하는 중에 에러가 발생함.");
             }

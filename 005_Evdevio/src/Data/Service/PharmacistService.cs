@@ -1,6 +1,6 @@
 using Evdevio.Generic.Service;
 using Evdevio.Data.Model;
-using Slf4Net;
+using slf4net;
 using Evdevio.Global;
 using Evdevio.Generic;
 using System.Data.SQLite;

@@ -31,7 +31,7 @@ namespace Evdevio.Data.Worker {
                     File.Move(dbFileName_new, dbFileName);
 
                     _logger.Info("메인 데이터 PC에서 가져온 최신 DB 파일로 변경함.");
-                } catch(Exception ex) {
+                } catch(System.Exception ex) {
                     _logger.Error(ex, "최신 DB 파일을 변경하는 중에 에러가 발생함.");
                 }
 

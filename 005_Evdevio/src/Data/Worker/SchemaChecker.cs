@@ -44,7 +44,7 @@ namespace Evdevio.Data.Worker {
                     this.indexes = loadSchemaQuery(xmldoc, PATH_CREATE_INDEX);
 
                 }
-            } catch(Exception ex) {
+            } catch(System.Exception ex) {
                 // The error is only logged; DoWork still runs with whatever collections were
                 // loaded.
                 _logger.Error(ex, "[BeforeWork] 테이블 스키마 확인작업 준비중에 에러 발생함.");
@@ -60,7 +60,7 @@ namespace Evdevio.Data.Worker {
                 this.checkAndCreateSchema("table", this.tables);
                 this.checkAndCreateSchema("index", this.indexes);
 
-            } catch(Exception ex) {
+            } catch(System.Exception ex) {
                 _logger.Error(ex, "SchemaChecker DoWork Error");
                 throw ex;
             } finally {

@@ -21,6 +21,8 @@ namespace Evdevio.Message.Internal
             SUCCESS = 1,
             NOT_FOUNT = 404,
             INTERNAL_SERVER_ERROR = 500, // 오류메시지 없이
+            DATA_NOT_FOUND = NOT_FOUNT,
+            ETC_ERROR = INTERNAL_SERVER_ERROR,
         }
 
         public static Dictionary<string, string> ResultCodePrefixTable = new Dictionary<string, string>(){

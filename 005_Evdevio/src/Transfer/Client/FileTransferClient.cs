@@ -46,7 +46,7 @@ namespace Evdevio.Transfer.Client
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[SendDataFileReqeust] {0} 데이터 PC에 서비스 요청 중 에러 발생", targetIpAddress);
                 throw ex;

@@ -68,7 +68,7 @@ namespace Evdevio.Transfer.Server
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[handleRequestFileTransfer]Message Sending Error");
             }

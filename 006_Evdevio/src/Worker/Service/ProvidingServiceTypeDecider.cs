@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Evdevio.Config;
 using Evdevio.Const;
+using Evdevio.Global;
 using Evdevio.Exception;
 using Evdevio.Message.Service;
 using Evdevio.Ui;

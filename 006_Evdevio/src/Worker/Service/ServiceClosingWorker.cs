@@ -56,7 +56,7 @@ namespace Evdevio.Worker.Service
             {
                 try
                 {
-                    MessageInfo message = new DataClient().CheckExistsAndInsertPharmacist(this.ServiceRequestArgument.Prescription.pharmacistName);
+                    GeneralRspMsg message = new DataClient().CheckExistsAndInsertPharmacist(this.ServiceRequestArgument.Prescription.pharmacistName);
 
                     if (message.Result.Equals("S"))
                     {
