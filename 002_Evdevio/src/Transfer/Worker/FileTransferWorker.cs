@@ -23,9 +23,9 @@ namespace Evdevio.Transfer.Worker
         private const int WORK_HOUR = 17;
         private const int WORK_MIN = 20;
         /// <summary>
-        /// Kept in a field so the timer stays referenced and keeps firing after DoWork returns.
+        /// Kept in a static field so the timer stays referenced and keeps firing after the worker is gone.
         /// </summary>
-        private Timer _timer;
+        private static Timer _timer;
         private int tryCount;
 
         private void GetDataFileFromeMainPc(object stateInfo)

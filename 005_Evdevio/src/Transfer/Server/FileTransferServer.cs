@@ -65,6 +65,8 @@ namespace Evdevio.Transfer.Server
                     while ((bytesRead = fs.Read(packet, 0, packet.Length)) > 0)
                     {
                         handler.Send(packet, bytesRead);
+                        // The send is asynchronous, so the next chunk goes into a new buffer.
+                        packet = new byte[packet.Length];
                     }
                 }
             }

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Evdevio.Config;
+using Evdevio.Data.Server;
+using Evdevio.Data.Worker;
+using Evdevio.Entity;
+using Evdevio.Global;
+using Evdevio.Message.Service;
+using Xunit;
+
+namespace Evdevio.Tests
+{
+    /// <summary>
+    /// The programs' home under Mono is fixed (/usr/share/pelmerel): the tests write a config whose
+    /// main data PC is this machine and run the data server on a fresh SQLite file.
+    /// </summary>
+    public static class TestHome
+    {
+        private static readonly object sync = new object();
+        private static DataInterfaceServer server;
+
+        public static void WriteConfig()
+        {
+            HNSubscriptionInfo subscription = new HNSubscriptionInfo { PharmacyName = "테스트약국", LoginId = "tester", ServiceId = "1001" };
+            HNServiceSetting setting = new HNServiceSetting { MainDataPc = new Computer("main-pc", "127.0.0.1"), AvailableServices = new string[0] };
+            Assert.True(HNConfigManager.Instance.UpdateAll(new HNServiceConfig(subscription, setting, new List<PricePlanProduct>())));
+        }
+
+        public static void FreshDatabase()
+        {
+            File.Delete(GlobalProperty.GetDefaultDbFilename());
+            new DbFileChecker().Work();
+            new SchemaChecker().Work();
+        }
+
+        /// <summary>Starts one data server for the whole run, on a fresh database.</summary>
+        public static void StartDataServer()
+        {
+            lock (sync)
+            {
+                WriteConfig();
+                if (server != null) return;
+                FreshDatabase();
+                server = new DataInterfaceServer();
+                server.StartService();
+                for (int i = 0; i < 50; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", GlobalProperty.DataServerPort)) return; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+            }
+        }
+    }
+}
