@@ -17,7 +17,7 @@ namespace Evdevio.Net.Udp {
 
 		public void SendBroadcast(byte[] message, int peerPort) {
 			_logger.Trace("SendBroadcast");
-			IPEndPoint communicationPoint = new IPEndPoint(IPAddress.Broadcast, peerPort);
+			IPEndPoint communicationPoint = new IPEndPoint(Evdevio.Global.GlobalProperty.GetBroadcastAddress(), peerPort);
 			
 			// Broadcast must be enabled before SendTo to the broadcast address, or the send fails.
 			Handle.EnableBroadcast = true;

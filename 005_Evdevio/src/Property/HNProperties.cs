@@ -98,9 +98,14 @@ namespace Evdevio.Property
         // 광고성 정보 제공 동의 화면 URL
         public static readonly string AdAgreementUrl = WebDomainUrl + "/ad_agreement.html";
 
+        /// <summary>
+        /// The appSettings key "serviceDomainUrl" points the programs at another service server (runs
+        /// and tests: the stand-in on this machine); without it the fixed server is used.
+        /// </summary>
         public static string GetServiceDomainUrl()
         {
-            return ServiceDomainUrl;
+            string configured = System.Configuration.ConfigurationManager.AppSettings["serviceDomainUrl"];
+            return string.IsNullOrEmpty(configured) ? ServiceDomainUrl : configured;
         }
 
         #endregion

@@ -29,6 +29,16 @@ namespace Evdevio.Global
         }
 
 
+        /// <summary>
+        /// Where the internal notices are broadcast: the appSettings key "broadcastAddress" (runs and
+        /// tests: 127.0.0.1), else the broadcast address.
+        /// </summary>
+        public static System.Net.IPAddress GetBroadcastAddress()
+        {
+            string configured = System.Configuration.ConfigurationManager.AppSettings["broadcastAddress"];
+            return string.IsNullOrEmpty(configured) ? System.Net.IPAddress.Broadcast : System.Net.IPAddress.Parse(configured);
+        }
+
         public static string GetSQLiteConnectionString()
         {
             return String.Format("Data Source={0};Version=3;", GetDefaultDbFilename());

@@ -77,7 +77,7 @@ namespace Evdevio.Message.Agent
             {
                 client.MulticastLoopback = true;
 
-                IPEndPoint remoteEndPoint = new IPEndPoint(IPAddress.Broadcast, GlobalProperty.InternalMessagePort);
+                IPEndPoint remoteEndPoint = new IPEndPoint(GlobalProperty.GetBroadcastAddress(), GlobalProperty.InternalMessagePort);
                 byte[] packet = notyMessage.GetMessageBytesWithCompression();
                 client.Send(packet, packet.Length, remoteEndPoint);
                     
