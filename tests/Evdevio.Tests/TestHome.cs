@@ -35,6 +35,36 @@ namespace Evdevio.Tests
             new SchemaChecker().Work();
         }
 
+        private static bool standInStarted;
+
+        /// <summary>
+        /// Starts the stand-in service server (stubs/ServiceServer) on 127.0.0.1:18080, the address
+        /// the test config names, on a fresh copy of its sample data file.
+        /// </summary>
+        public static void StartStandIn()
+        {
+            lock (sync)
+            {
+                if (standInStarted) return;
+                string dir = Path.Combine(Path.GetTempPath(), "standin-" + System.Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                string baseDir = System.AppDomain.CurrentDomain.BaseDirectory;
+                File.Copy(Path.Combine(baseDir, "data", "service_state.json"), Path.Combine(dir, "service_state.json"));
+                Directory.CreateDirectory(Path.Combine(dir, "files"));
+                foreach (string file in Directory.GetFiles(Path.Combine(baseDir, "data", "files")))
+                    File.Copy(file, Path.Combine(dir, "files", Path.GetFileName(file)));
+                Thread server = new Thread(() => Evdevio.Stubs.ServiceServer.Program.Main(new[] { "18080", Path.Combine(dir, "service_state.json") }));
+                server.IsBackground = true;
+                server.Start();
+                for (int i = 0; i < 50; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", 18080)) break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                standInStarted = true;
+            }
+        }
+
         /// <summary>Starts one data server for the whole run, on a fresh database.</summary>
         public static void StartDataServer()
         {
