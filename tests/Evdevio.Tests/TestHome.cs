@@ -23,8 +23,17 @@ namespace Evdevio.Tests
 
         public static void WriteConfig()
         {
-            HNSubscriptionInfo subscription = new HNSubscriptionInfo { PharmacyName = "테스트약국", LoginId = "tester", ServiceId = "1001" };
-            HNServiceSetting setting = new HNServiceSetting { MainDataPc = new Computer("main-pc", "127.0.0.1"), AvailableServices = new string[0] };
+            // The pharmacy of the stand-in's sample data file.
+            HNSubscriptionInfo subscription = new HNSubscriptionInfo
+            {
+                PharmacyName = "하나약국", LoginId = "hnpharm01", ServiceId = "1001",
+                LoginPassword = Evdevio.Encrypt.PasswordEncryptor.EncryptPassword("hnpharm01", "1001", "pharm#2024")
+            };
+            HNServiceSetting setting = new HNServiceSetting
+            {
+                MainDataPc = new Computer("main-pc", "127.0.0.1"), AvailableServices = new[] { "DTS_ENVL", "DTS_A4", "HNS_A4" },
+                PrintPaperSize = "A4", PrintOutputType = "PAPR", SinglePagePrinting = "N", ServiceRecordStoreDays = 30, NoticeRecordStoreDays = 30
+            };
             Assert.True(HNConfigManager.Instance.UpdateAll(new HNServiceConfig(subscription, setting, new List<PricePlanProduct>())));
         }
 

@@ -75,7 +75,7 @@ namespace Evdevio.Common
                 }
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 _logger.Error(ex, "[Method]btnRequest_Click");
             }

@@ -144,7 +144,7 @@ namespace Evdevio.Dialog
 					FrmCustomerSetting._logger.Warn("[btnSave_Click] 환자 서비스 설정 저장 결과반환 실패, 실패사유: {0}", new object[] { result.ResultDesc });
 				}
 			}
-			catch (Exception exception)
+			catch (System.Exception exception)
 			{
 				MessageBox.Show(string.Concat("변경된 환자 서비스 설정 저장 중에 에러가 발생하였습니다.\r\n\r\n에러내용: ", exception.Message), "변경저장 에러", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				FrmCustomerSetting._logger.Error(exception, "[btnSave_Click] 환자 서비스 설정 저장 에러 발생");
@@ -162,7 +162,7 @@ namespace Evdevio.Dialog
 				NoticeContent = noticeContent
 			};
 			noticeMessage.MessageBody = notice;
-			InternalMessageAgent.Broadcast<InternalMessage>(noticeMessage);
+			InternalMessageAgent.Broadcast(noticeMessage);
 		}
 
 		public void fillData()
@@ -189,7 +189,7 @@ namespace Evdevio.Dialog
 					base.DialogResult = DialogResult.Abort;
 				}
 			}
-			catch (Exception exception)
+			catch (System.Exception exception)
 			{
 				MessageBox.Show("환자 서비스 설정 가져오기에 실패하였습니다.\r\n데이터 PC가 기동중인지 확인부탁드립니다.", "환자 서비스 설정 가져오기 실패", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				FrmCustomerSetting._logger.Error(exception, "[fillData] 환자 서비스 설정 가져오는 중에 에러 발생");

@@ -59,7 +59,7 @@ namespace Evdevio.Dialog
                     DoctorService = serviceBlockedDoctor;
                 }
             }
-            catch (Exception ex1)
+            catch (System.Exception ex1)
             {
                 MessageBox.Show("의사서비스제한설정 가져오기에 실패하였습니다.\r\n데이터 PC가 기동중인지 확인부탁드립니다.", "의사서비스제한설정 가져오기 실패", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(ex1, "[fillData] 의사서비스제한설정 가져오는 중에 에러 발생");
@@ -177,7 +177,7 @@ namespace Evdevio.Dialog
                     _logger.Warn("[btnSave_Click] 의사서비스제한설정 결과반환 실패, 실패사유: {0}", result.ResultDesc);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MessageBox.Show("변경된 의사서비스제한정보 저장 중에 에러가 발생하였습니다.\r\n\r\n" + "에러내용: " + ex.Message, "변경저장 에러", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(ex, "[btnSave_Click] 의사서비스제한정보 에러 발생");

@@ -53,7 +53,7 @@ namespace Evdevio.View
             try {
                 customerList = new DataClient().FindCustomerByInfo(tbName.Text, String.Empty, String.Empty);
             }
-            catch (Exception ex) {
+            catch (System.Exception ex) {
                 MessageBox.Show("환자정보 검색 중에 에러가 발생하였습니다.\r\n데이터 PC가 기동중인지 확인부탁드립니다.", "변경저장 에러", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(ex, "[searchCustomer] 환자정보검색 에러 발생");
             }

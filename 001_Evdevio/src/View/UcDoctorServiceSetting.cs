@@ -79,7 +79,7 @@ namespace Evdevio.View
                     data = client.FindDoctorServiceByInfo(name,string.Empty);
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("의사서비스설정 검색 중에 에러가 발생하였습니다.\r\n\r\n에러내용: " + ex.Message, "변경저장 에러", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 UcDoctorServiceSetting._logger.Error(ex, "[searchDoctor] 의사서비스설정 검색 에러 발생");

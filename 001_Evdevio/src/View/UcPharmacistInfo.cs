@@ -82,7 +82,7 @@ namespace Evdevio.View
             {
                 resultPharmacistList = new DataClient().FindAllPharmacistList();
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 MessageBox.Show("약사정보 가져오는 중에 에러가 발생하였습니다.\r\n" + "데이터 PC가 기동중인지 확인부탁드립니다.", "약사정보 가져오기 오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(e, "[searchCustomer] 약사정보 가져오기 오류 발생");
@@ -272,7 +272,7 @@ namespace Evdevio.View
                         _logger.Warn("[btnSave_Click] 조제약사 정보 삭제 결과반환 실패, 실패사유: {0}", rspMsg.ResultDesc);
                     }
                 }
-                catch (Exception except)
+                catch (System.Exception except)
                 {
                     MessageBox.Show("조제약사 정보 삭제 중에 에러가 발생하였습니다.\r\n\r\n에러내용: " + except.Message, "조제약사 정보 삭제 오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     _logger.Error(except, "[btnSave_Click] 조제약사 정보 삭제 오류 발생");

@@ -237,7 +237,7 @@ namespace Evdevio.View
                                     servicePresentRecord.ContentDesc = response.supplyContent.contentDesc;
                                     servicePresentRecord.ContentUrl = response.supplyContent.contentUrl;
                                 }
-                                catch (Exception e)
+                                catch (System.Exception e)
                                 {
                                     _logger.Error(e, "[Method]SafeDataGridSetRecord");
                                 }

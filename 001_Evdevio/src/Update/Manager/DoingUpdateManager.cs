@@ -117,7 +117,7 @@ namespace Evdevio.Update.Manager
                     {
                         continue;
                     }
-                    byte[] assemBytes = httpAgent.GetResource(assemblyInfo.UpdateVersionDownloadUrl);
+                    byte[] assemBytes = httpAgent.GetResource(assemblyInfo.UpdateVersionDownloadUrl, DateTime.MinValue);
                     if (assemBytes == null || !MatchesMD5(assemBytes, assemblyInfo.UpdateFileMD5))
                     {
                         throw new InvalidDataException("MD5 mismatch: " + assemblyInfo.AssemblyName);

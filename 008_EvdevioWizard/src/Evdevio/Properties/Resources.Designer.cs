@@ -884,5 +884,53 @@ namespace Evdevio.Properties {
                 return ResourceManager.GetString("WizTitleStartProgQuestion", resourceCulture);
             }
         }
+        
+        internal static string MsgContentConfigRequired {
+            get {
+                return ResourceManager.GetString("MsgContentConfigRequired", resourceCulture);
+            }
+        }
+
+        internal static string MsgTitleConfigRequired {
+            get {
+                return ResourceManager.GetString("MsgTitleConfigRequired", resourceCulture);
+            }
+        }
+
+        internal static string MsgContentSuccessSetting {
+            get {
+                return ResourceManager.GetString("MsgContentSuccessSetting", resourceCulture);
+            }
+        }
+
+        internal static string MsgTitleSuccessSetting {
+            get {
+                return ResourceManager.GetString("MsgTitleSuccessSetting", resourceCulture);
+            }
+        }
+
+        internal static string MsgContentSettingFail {
+            get {
+                return ResourceManager.GetString("MsgContentSettingFail", resourceCulture);
+            }
+        }
+
+        internal static string MsgTitleSettingFail {
+            get {
+                return ResourceManager.GetString("MsgTitleSettingFail", resourceCulture);
+            }
+        }
+
+        internal static string MsgContentValueError {
+            get {
+                return ResourceManager.GetString("MsgContentValueError", resourceCulture);
+            }
+        }
+
+        internal static string MsgTitleValueError {
+            get {
+                return ResourceManager.GetString("MsgTitleValueError", resourceCulture);
+            }
+        }
     }
 }
