@@ -1,65 +1,177 @@
-using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
+using System.Linq;
+using System.Web.Script.Serialization;
+using Evdevio.Args;
+using Evdevio.Config;
+using Evdevio.Data;
+using Evdevio.Global;
 using Xunit;
 
 namespace Evdevio.Tests
 {
+    /// <summary>
+    /// The dispensing software's call through the broker, pelmerel's proxy and the service worker
+    /// chain, with the data service and the stand-in server on this machine.
+    /// </summary>
     [Collection("ports")]
     public class BrokerTests
     {
-        private static string ReadAscii(Stream stream, int length)
+        private static readonly JavaScriptSerializer json = new JavaScriptSerializer();
+
+        public BrokerTests()
         {
-            byte[] buffer = new byte[length];
-            int read = 0;
-            while (read < length) read += stream.Read(buffer, read, length - read);
-            return Encoding.UTF8.GetString(buffer);
+            TestHome.StartStandIn();
+            TestHome.StartDataServer();
+            TestHome.StartProxy();
+            HNServiceSetting setting = HNConfigManager.Instance.GetServiceSetting();
+            // Only the data output: the print and image outputs need a WebBrowser that Mono can't render.
+            setting.AvailableServices = new[] { "DTS_ENVL" };
+            setting.ServiceLimitUnnotice = true;
+        }
+
+        private static Prescription NewPrescription(string patientName)
+        {
+            return new Prescription
+            {
+                version = "2.1", receiptNo = "R-1", patientName = patientName, patientBirthDay = "800102", firstDigitOfRegNo = '1',
+                dosageDays = 10, drugFillupDay = "20261213", prescriptionIssueNo = "2026121300001", pharmacistName = "최약사",
+                hospitalName = "예시의원", hospitalOrganizationCode = "31200011", doctorName = "박의사", doctorLicenseNo = "12345"
+            };
+        }
+
+        private static readonly List<PrescriptionDrug> drugs = new List<PrescriptionDrug>
+        {
+            new PrescriptionDrug { drugCode = "670301491", drugName = "로르탄에스정", drugTakingDays = 10, drugTakingCountAday = 1, drugTakingAmount = 1 },
+            new PrescriptionDrug { drugCode = "649001351", drugName = "삐아제정", drugTakingDays = 10, drugTakingCountAday = 3, drugTakingAmount = 1 }
+        };
+
+        private static PharmServiceResult Request(Prescription prescription)
+        {
+            string answer = new EvdevioSvcBroker().RequestEvdevioService("1001", "pharm#2024", json.Serialize(prescription), json.Serialize(drugs));
+            return json.Deserialize<PharmServiceResult>(answer);
         }
 
         [Fact]
-        public void RequestIsFramedToTheProxyAndTheAnswerReturned()
+        public void PrescriptionIsAnsweredWithGuidesBuiltFromItsDrugs()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 10554);
-            listener.Start();
-            string received = null;
-            Thread proxy = new Thread(() =>
-            {
-                using (TcpClient client = listener.AcceptTcpClient())
-                {
-                    NetworkStream stream = client.GetStream();
-                    int total = int.Parse(ReadAscii(stream, 8));
-                    int presLength = int.Parse(ReadAscii(stream, 8));
-                    int drugLength = int.Parse(ReadAscii(stream, 8));
-                    received = ReadAscii(stream, presLength) + "|" + ReadAscii(stream, drugLength);
-                    byte[] answer = Encoding.UTF8.GetBytes("{\"serviceResult\":\"S\"}");
-                    byte[] header = Encoding.ASCII.GetBytes((answer.Length + 8).ToString("D8"));
-                    stream.Write(header, 0, 8);
-                    stream.Write(answer, 0, answer.Length);
-                }
-            });
-            proxy.Start();
+            PharmServiceResult result = Request(NewPrescription("정요청"));
+
+            Assert.Equal("S", result.serviceResult);
+            Assert.Equal((int)ServiceResultType.DTS_ENVL_DATA, result.serviceResultType);
+            Assert.Equal(new[] { "670301491", "649001351" }, result.drugTakingGuideList.Select(g => g.drugCode));
+            Assert.Equal("1일 3회, 1회 1, 10일분", result.drugTakingGuideList[1].specificDrugTakingDesc);
+        }
+
+        [Fact]
+        public void AValueErrorInThePrescriptionIsRefused()
+        {
+            Prescription prescription = NewPrescription("값오류");
+            prescription.patientBirthDay = "1980";
+            PharmServiceResult result = Request(prescription);
+
+            Assert.Equal("F", result.serviceResult);
+            Assert.Equal((int)ServiceResultCode.REQUEST_VALUE_ERROR, result.reasonCode);
+        }
+
+        [Fact]
+        public void RefusedUsageAuthIsAnswered()
+        {
+            HNSubscriptionInfo subscription = HNConfigManager.Instance.GetSubscriptionInfo();
+            string password = subscription.LoginPassword;
+            subscription.LoginPassword = Evdevio.Encrypt.PasswordEncryptor.EncryptPassword("hnpharm01", "1001", "wrong#pass1");
             try
             {
-                string result = new EvdevioSvcBroker().RequestEvdevioService("1", "pw", "{\"p\":\"처방\"}", "[1]");
-                proxy.Join(5000);
-                Assert.Equal("{\"p\":\"처방\"}|[1]", received);
-                Assert.Equal("{\"serviceResult\":\"S\"}", result);
+                PharmServiceResult result = Request(NewPrescription("인증실패"));
+                Assert.Equal("F", result.serviceResult);
+                Assert.Equal((int)PharmacyResultCode.PC_ERR_01_AUTH_FAIL, result.reasonCode);
             }
             finally
             {
-                listener.Stop();
+                subscription.LoginPassword = password;
             }
+        }
+
+        [Fact]
+        public void ServicesRestrictedForThePatientOrTheDoctorAreNotSupplied()
+        {
+            DataClient client = new DataClient();
+            client.GetCustomerServiceData(new Entity.Customer { Name = "제한환자", BirthDate = "800102", GenderCode = "1" },
+                new Entity.Doctor { DoctorLicenseNo = "12345", HospitalOrgCode = "31200011" }, drugs);
+            Evdevio.Data.Model.Customer customer = client.FindCustomerByInfo("제한환자", "800102", "1").Single();
+            customer.RestrictServices = "DTS_ENVL";
+            client.UpdateCustomerServiceData(customer);
+
+            PharmServiceResult restricted = Request(NewPrescription("제한환자"));
+            Assert.Equal("F", restricted.serviceResult);
+            Assert.Null(restricted.drugTakingGuideList);
+
+            client.UpdateDoctorServiceData(new Evdevio.Data.Model.DoctorRestrictService { HospitalCode = "31200011", DoctorNo = "12345", DoctorName = "박의사", RestrictServices = "DTS_ENVL" });
+            try
+            {
+                Assert.Equal("F", Request(NewPrescription("다른환자")).serviceResult);
+            }
+            finally
+            {
+                client.UpdateDoctorServiceData(new Evdevio.Data.Model.DoctorRestrictService { HospitalCode = "31200011", DoctorNo = "12345", DoctorName = "박의사", RestrictServices = "" });
+            }
+        }
+
+        /// <summary>Answers the duplicate-request dialog the way the pharmacist would, once it opens.</summary>
+        private static System.Threading.Thread AnswerDuplicateDialog(bool confirm)
+        {
+            System.Threading.Thread answer = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.OfType<Evdevio.Ui.Opener.SupplyServiceConfirmForm>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                        dialog.Invoke((System.Action)(() => ((System.Windows.Forms.Button)(confirm ? dialog.AcceptButton : dialog.CancelButton)).PerformClick()));
+                        return;
+                    }
+                    System.Threading.Thread.Sleep(100);
+                }
+            });
+            answer.Start();
+            return answer;
+        }
+
+        [Fact]
+        public void ADuplicateRequestIsConfirmedOrCancelled()
+        {
+            Assert.Equal("S", Request(NewPrescription("중복요청")).serviceResult);
+
+            System.Threading.Thread answer = AnswerDuplicateDialog(true);
+            PharmServiceResult again = Request(NewPrescription("중복요청"));
+            answer.Join();
+            Assert.Equal("S", again.serviceResult);
+            Assert.Equal(2, again.drugTakingGuideList.Count);
+
+            answer = AnswerDuplicateDialog(false);
+            PharmServiceResult cancelled = Request(NewPrescription("중복요청"));
+            answer.Join();
+            Assert.Equal("F", cancelled.serviceResult);
+            Assert.Equal((int)ServiceResultCode.DUPL_REQEST_CANCEL, cancelled.reasonCode);
         }
 
         [Fact]
         public void WithoutTheUiProgramTheFixedFailureIsAnswered()
         {
-            string result = new EvdevioSvcBroker().RequestEvdevioService("1", "pw", "{}", "[]");
-            Assert.Contains("\"reasonCode\":202", result);
-            Assert.StartsWith("{\"serviceResult\":\"F\"", result);
+            // The broker finds the UI program at the address in the config folder; nothing listens at ::1.
+            string proxyFile = Path.Combine(AppDirectoryManager.Instance.ConfigDir, "proxy_ipaddr.txt");
+            File.WriteAllText(proxyFile, "::1");
+            try
+            {
+                string result = new EvdevioSvcBroker().RequestEvdevioService("1001", "pharm#2024", "{}", "[]");
+                Assert.Contains("\"reasonCode\":202", result);
+                Assert.StartsWith("{\"serviceResult\":\"F\"", result);
+            }
+            finally
+            {
+                File.Delete(proxyFile);
+            }
         }
     }
 }

@@ -74,6 +74,24 @@ namespace Evdevio.Tests
             }
         }
 
+        private static Evdevio.Proxy.Server.ServiceProxyServer proxy;
+
+        /// <summary>Starts pelmerel's proxy (TCP 10554) for the whole run, as PharmServiceUiContext does.</summary>
+        public static void StartProxy()
+        {
+            lock (sync)
+            {
+                if (proxy != null) return;
+                proxy = new Evdevio.Proxy.Server.ServiceProxyServer();
+                proxy.StartService();
+                for (int i = 0; i < 50; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", GlobalProperty.ProxyServerPort)) return; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+            }
+        }
+
         /// <summary>Starts one data server for the whole run, on a fresh database.</summary>
         public static void StartDataServer()
         {

@@ -76,7 +76,7 @@ namespace Evdevio.Update.Manager
                         assemInfo.UpdateMethod = clientProgramUpdateData.updateMethod;
                         assemInfo.UpdateFileMD5 = clientProgramUpdateData.md5;
                         assemInfo.UpdateArgs = clientProgramUpdateData.installArgs;
-                        if (assemInfo.CurrentAssemblyVersion.Equals(assemInfo.UpdateAssemblyVersion))
+                        if (!assemInfo.CurrentAssemblyVersion.Equals(assemInfo.UpdateAssemblyVersion))
                         {
                             assemInfo.UpdateFlag = true;
                             UpdateSummary.HasUpdate = true;
