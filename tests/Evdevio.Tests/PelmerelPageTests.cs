@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Evdevio.Args;
+using Evdevio.Config;
+using Evdevio.Custom;
+using Evdevio.Data;
+using Evdevio.Data.Model;
+using Evdevio.Dialog;
+using Evdevio.Global;
+using Evdevio.Message.Agent;
+using Evdevio.Message.Internal;
+using Evdevio.Message.Service;
+using Evdevio.Record;
+using Evdevio.Types;
+using Evdevio.Update;
+using Evdevio.Update.Assem;
+using Evdevio.View;
+using Evdevio.Worker;
+using Xunit;
+using static Evdevio.Tests.PelmerelUi;
+
+namespace Evdevio.Tests
+{
+    /// <summary>
+    /// pelmerel's pages as MainForm joins them, driven through their controls, with the data server
+    /// and the stand-in service server on this machine. Dialogs and message boxes are answered by
+    /// the ModalDriver of each PelmerelUi.
+    /// </summary>
+    [Collection("ports")]
+    public class PelmerelPageTests
+    {
+        public PelmerelPageTests()
+        {
+            TestHome.StartStandIn();
+            TestHome.StartDataServer();
+            PelHome.WriteConfig();
+        }
+
+        private static InternalMessage Message(string messageId, object body)
+        {
+            return new InternalMessage(messageId) { MessageBody = body };
+        }
+
+        [Fact]
+        public void AServiceResultMessageFillsThePresentListAndIsStored()
+        {
+            string name = PelHome.Unique("현황");
+            ServiceProcessNotyMsg noty = new ServiceProcessNotyMsg
+            {
+                ServiceRequestTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ServiceResult = "S", ServiceDay = 261213, ServiceSequence = 7,
+                RequestServiceTypeList = new List<string> { "DTS_A4", "HNS_A4" }, SupplyServiceTypeList = new List<string> { "DTS_A4" },
+                Customer = new Entity.Customer { Name = name, BirthDate = "800102", GenderCode = "1", CustomerId = 77, RestrictServices = new List<string> { "HNS_A4" } },
+                Doctor = new Entity.Doctor { DoctorName = "박의사", HospitalName = "예시의원", HospitalOrgCode = "31200011", DoctorLicenseNo = "12345" },
+                SupplyContent = new ContentPrividingHistory { contentTitle = "고혈압과 싱겁게 먹기", contentCategory = "생활습관" },
+                BriefPrescription = new BriefPrescription { rcptNo = "R-1", issuNo = "2026121300001" },
+                DrugList = new List<DrugUsageInfo>()
+            };
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcServicePresent page = ui.ShowPage<UcServicePresent>("서비스제공현황");
+                DataGridView grid = Find<DataGridView>(page, "dgvServicePresent");
+
+                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_SVC_PRC, noty)));
+                PumpUntil(() => grid.Rows.Count > 0 && Rows<ServicePresentRecord>(grid)[0].CustomerName == name);
+
+                ServicePresentRecord shown = Rows<ServicePresentRecord>(grid)[0];
+                Assert.Equal("성공", shown.ServiceResult);
+                Assert.Equal("19800102", shown.CustomerBirthday);
+                Assert.Equal("헬스네비 컨텐츠 서비스", shown.CustomerLimitedServiceNames);
+                Assert.Equal("헬스네비 용지복약안내 서비스", shown.SupplyServiceTypeNames);
+                Assert.Equal("고혈압과 싱겁게 먹기", shown.ContentTitle);
+            }
+
+            string recordFile = Path.Combine(AppDirectoryManager.Instance.RecordDir, "hn_service_record." + DateTime.Now.ToString("yyMMdd"));
+            Assert.Contains(name, File.ReadAllText(recordFile));
+            ServicePresentRecord stored = ServiceRecordManager.Instance.GetWorkingRecords().Single(r => r.CustomerName == name);
+            Assert.Equal(7, stored.ServiceSequence);
+            Assert.Equal("예시의원", stored.HospitalName);
+        }
+
+        [Fact]
+        public void APatientRestrictionIsSavedThroughTheSettingDialog()
+        {
+            string name = PelHome.Unique("환자");
+            DataClient client = new DataClient();
+            client.GetCustomerServiceData(new Entity.Customer { Name = name, BirthDate = "850317", GenderCode = "2" },
+                new Entity.Doctor { DoctorLicenseNo = "1", HospitalOrgCode = "1" }, new List<PrescriptionDrug> { new PrescriptionDrug { drugCode = "A1" } });
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcCustomerInfo page = ui.ShowPage<UcCustomerInfo>("환자정보");
+                DataGridView grid = Find<DataGridView>(page, "dgvCustomerInfo");
+                Find<TextBox>(page, "tbName").Text = name;
+                Find<Button>(page, "btnSearch").PerformClick();
+                Assert.Equal("예", Rows<CustomerRecord>(grid).Single().HealthContentBlockFlag);
+
+                ui.Driver.On<FrmCustomerSetting>(dialog =>
+                {
+                    ServicePictureButton contents = All(dialog).OfType<ServicePictureButton>().Single(b => b.ServiceCode == "HNS_A4");
+                    Find<Button>(contents, "btnToggle").PerformClick();
+                    Find<TextBox>(dialog, "tbMemo").Text = "컨텐츠 사양";
+                    Find<Button>(dialog, "btnSave").PerformClick();
+                });
+                Select(grid, 0);
+                Find<Button>(page, "btnServiceBlocking").PerformClick();
+
+                Assert.Equal(new[] { "환자서비스 설정 저장 성공" }, ui.Driver.MessageBoxes);
+                CustomerRecord shown = Rows<CustomerRecord>(grid).Single();
+                Assert.Equal("아니오", shown.HealthContentBlockFlag);
+                Assert.Equal("예", shown.DrugPaperGuideBlockFlag);
+            }
+
+            Customer saved = client.FindCustomerByInfo(name, "850317", "2").Single();
+            Assert.Equal("HNS_A4,HNS_B5", saved.RestrictServices);
+            Assert.Equal("컨텐츠 사양", saved.Memo);
+        }
+
+        [Fact]
+        public void ADoctorRestrictionIsSavedThroughTheSettingDialog()
+        {
+            string name = PelHome.Unique("의사");
+            string licenseNo = "D" + name.Substring(2);
+            DataClient client = new DataClient();
+            Assert.Equal("S", client.UpdateDoctorServiceData(new DoctorRestrictService
+            {
+                HospitalCode = "H200", DoctorNo = licenseNo, HospitalName = "바른의원", ClinicName = "내과", DoctorName = name, RestrictServices = ""
+            }).Result);
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcDoctorServiceSetting page = ui.ShowPage<UcDoctorServiceSetting>("의사서비스설정");
+                DataGridView grid = Find<DataGridView>(page, "dgvDoctorService");
+                Find<TextBox>(page, "tbName").Text = name;
+                Find<Button>(page, "btnSearch").PerformClick();
+                Assert.Equal("예", Rows<DoctorServiceRecord>(grid).Single().DrugPaperGuideBlockFlag);
+
+                ui.Driver.On<FrmDoctorServiceSetting>(dialog =>
+                {
+                    ServicePictureButton paper = All(dialog).OfType<ServicePictureButton>().Single(b => b.ServiceCode == "DTS_A4");
+                    Find<Button>(paper, "btnToggle").PerformClick();
+                    Find<Button>(dialog, "btnSave").PerformClick();
+                });
+                Select(grid, 0);
+                Find<Button>(page, "btnServiceBlocking").PerformClick();
+
+                Assert.Equal(new[] { "의사서비스제한설정 저장 성공" }, ui.Driver.MessageBoxes);
+                DoctorServiceRecord shown = Rows<DoctorServiceRecord>(grid).Single();
+                Assert.Equal("아니오", shown.DrugPaperGuideBlockFlag);
+                Assert.Equal("예", shown.HealthContentBlockFlag);
+            }
+
+            Assert.Equal("DTS_A4,DTS_B5", client.FindDoctorServiceByPKs("H200", licenseNo).RestrictServices);
+        }
+
+        [Fact]
+        public void APharmacistIsAddedEditedAndDeleted()
+        {
+            string name = PelHome.Unique("약사");
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcPharmacistInfo page = ui.ShowPage<UcPharmacistInfo>("조제약사정보");
+                DataGridView grid = Find<DataGridView>(page, "dgvPharmacistInfo");
+
+                ui.Driver.On<FrmPharmacistInfo>(dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().First().Text = name;
+                    ButtonByText(dialog, "저장").PerformClick();
+                });
+                Find<Button>(page, "btnOpenAddPopup").PerformClick();
+                Assert.Null(Rows<Pharmacist>(grid).Single(p => p.Name == name).AliasName);
+
+                // A double click on the row opens the same dialog for editing.
+                ui.Driver.On<FrmPharmacistInfo>(dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().Last().Text = "별칭약사";
+                    ButtonByText(dialog, "저장").PerformClick();
+                });
+                Select(grid, Rows<Pharmacist>(grid).FindIndex(p => p.Name == name));
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { EventArgs.Empty });
+                Assert.Equal("별칭약사", Rows<Pharmacist>(grid).Single(p => p.Name == name).AliasName);
+
+                Select(grid, Rows<Pharmacist>(grid).FindIndex(p => p.Name == name));
+                Find<Button>(page, "btnDeletePharmacist").PerformClick();
+                Assert.DoesNotContain(Rows<Pharmacist>(grid), p => p.Name == name);
+
+                Assert.Equal(new[] { "조제약사 정보 저장 성공", "조제약사 정보 저장 성공", "의사정보 삭제 확인", "조제약사 정보 삭제 성공" }, ui.Driver.MessageBoxes);
+                Assert.Empty(ui.Driver.Unexpected);
+            }
+            Assert.Null(new DataClient().FindPharmacistsByName(name));
+        }
+
+        [Fact]
+        public void NoticesAreListedStoredAndFilteredByType()
+        {
+            string customerTitle = PelHome.Unique("환자설정");
+            string errorTitle = PelHome.Unique("서비스오류");
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcInternalNotice page = ui.ShowPage<UcInternalNotice>("내부알림");
+                DataGridView grid = Find<DataGridView>(page, "dgvNoticePresent");
+                ComboBox noticeType = Find<ComboBox>(page, "cmbBoxNoticeType");
+
+                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_PHM_NTC, new PharmInternalNoticeMsg
+                {
+                    NoticeType = PharmInternalNoticeType.NTC_TP_CUS, NoticeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), NoticeTitle = customerTitle, NoticeContent = "약봉투복약안내 제한"
+                })));
+                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_SVC_ERR, new PharmInternalNoticeMsg
+                {
+                    NoticeType = PharmInternalNoticeType.NTC_TP_ERR, NoticeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), NoticeTitle = errorTitle, NoticeContent = "서버 응답 없음"
+                })));
+                PumpUntil(() => Rows<InternalNoticeRecord>(grid).Any(r => r.NoticeTitle == errorTitle));
+
+                Assert.Equal(new[] { errorTitle, customerTitle }, Rows<InternalNoticeRecord>(grid).Take(2).Select(r => r.NoticeTitle));
+                Assert.Contains("[" + errorTitle + "]서버 응답 없음", ui.StatusText);
+                List<InternalNoticeRecord> stored = NoticeRecordManager.Instance.GetAllNotice();
+                Assert.Equal("ERR", stored.Single(r => r.NoticeTitle == errorTitle).NoticeTypeCode);
+                Assert.Equal("CUS", stored.Single(r => r.NoticeTitle == customerTitle).NoticeTypeCode);
+
+                noticeType.SelectedValue = PharmInternalNoticeType.NTC_TP_ERR;
+                Pump(50);
+                List<InternalNoticeRecord> errors = Rows<InternalNoticeRecord>(grid);
+                Assert.All(errors, r => Assert.Equal("ERR", r.NoticeTypeCode));
+                Assert.Contains(errors, r => r.NoticeTitle == errorTitle);
+
+                noticeType.SelectedValue = "ALL";
+                Pump(50);
+                Assert.Contains(Rows<InternalNoticeRecord>(grid), r => r.NoticeTitle == customerTitle);
+            }
+        }
+
+        private static PharmServiceSetting ServerSetting()
+        {
+            return new PharmHttpAgent().SendServiceSettingDownloadRequest(new PharmServiceSettingDownloadRequest(1001, PelHome.Password)).serviceSetting;
+        }
+
+        private static void UploadDirectly(string printerName, int storeDays)
+        {
+            Assert.Equal("S", new PharmHttpAgent().SendServiceSettingUploadRequest(new PharmServiceSettingUploadRequest
+            {
+                serviceId = 1001, servicePassword = PelHome.Password, requestPcName = "OTHER-PC",
+                serviceSetting = new PharmServiceSetting { availableServices = new[] { "DTS_ENVL" }, printerName = printerName, serviceRecordStoreDays = storeDays }
+            }).result);
+        }
+
+        /// <summary>Fills the service environment tab: A4 paper guide and contents, no envelope.</summary>
+        private static void SaveServiceEnvironment(PelmerelUi ui, string printerName, string storeDays)
+        {
+            UcServiceSetting page = ui.ShowPage<UcServiceSetting>("서비스환경설정");
+            Find<TabControl>(page, "tabServiceSetting").SelectedTab = Find<TabPage>(page, "tabPageServiceEnv");
+            Pump(50);
+            Find<RadioButton>(page, "rbtnA4Paper").Checked = true;
+            Find<ComboBox>(page, "cmbPrinterSetting").Text = printerName;
+            Find<RadioButton>(page, "rbtnPaper").Checked = true;
+            Find<RadioButton>(page, "rbtnMultiPageDts").Checked = true;
+            Find<CheckBox>(page, "cbDtsEnvl").Checked = false;
+            Find<CheckBox>(page, "cbDtsPrint").Checked = true;
+            Find<CheckBox>(page, "cbHnsPrint").Checked = true;
+            Find<ComboBox>(page, "cmbHistoryStoringDays").Text = storeDays;
+            Find<Button>(page, "btnSaveServiceSetting").PerformClick();
+        }
+
+        [Fact]
+        public void ServiceSettingsAreSavedAndUploaded()
+        {
+            UploadDirectly("BEFORE", 60);
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                SaveServiceEnvironment(ui, "TEST-PRN", "150일");
+                Assert.Equal(new[] { "서비스설정정보 저장완료" }, ui.Driver.MessageBoxes);
+            }
+
+            HNServiceSetting local = HNConfigManager.Instance.GetServiceSetting();
+            Assert.Equal(new[] { "DTS_A4", "HNS_A4" }, local.AvailableServices);
+            Assert.Equal(150, local.ServiceRecordStoreDays);
+
+            PharmServiceSetting uploaded = ServerSetting();
+            Assert.Equal(new[] { "DTS_A4", "HNS_A4" }, uploaded.availableServices);
+            Assert.Equal("TEST-PRN", uploaded.printerName);
+            Assert.Equal(150, uploaded.serviceRecordStoreDays);
+            Assert.Equal("A4", uploaded.printPaperSize);
+        }
+
+        [Fact]
+        public void ADataPcStatusChangeIsShownInBothWindows()
+        {
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                Label barStatus = All(ui.Bar).OfType<Label>().Single(l => l.Text.StartsWith("● 데이터 PC"));
+                Assert.Equal("데이터 PC: 연결 끊김", ui.DataPcText);
+
+                // As DataPcStatusMonitor reports from its timer thread after a ping.
+                DataPcStatus status = new DataPcStatus { MainDataPcStatus = new DataClient().SendPingToMainPC() ? NetHostStatus.Connect : NetHostStatus.Disconnect };
+                FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(status));
+                PumpUntil(() => ui.DataPcText == "데이터 PC: 연결됨");
+                Assert.Equal("● 데이터 PC 연결됨", barStatus.Text);
+                Assert.Equal(NetHostStatus.Connect, ui.Main.LatestDataPcStatus.MainDataPcStatus);
+
+                FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = NetHostStatus.Disconnect }));
+                PumpUntil(() => ui.DataPcText == "데이터 PC: 연결 끊김");
+                Assert.Equal("● 데이터 PC 연결 끊김", barStatus.Text);
+            }
+        }
+
+        [Fact]
+        public void AnUpdateCheckResultReachesBothWindows()
+        {
+            UpdateSummary summary = new UpdateSummary { HasUpdate = true, UpdateType = "PART", UpdateDetails = "약봉투 인쇄 개선" };
+            summary.UpdateAssemblyInfos.Add(new ManagingAssemblyInfo
+            {
+                AssemblyId = "PBUI", AssemblyName = "pelmerel.exe", UpdateFlag = true,
+                CurrentAssemblyVersion = new Version(1, 1, 1, 5), UpdateAssemblyVersion = new Version(1, 2, 0, 0)
+            });
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                string details = null;
+                int programs = 0;
+                ui.Driver.On<FrmUpdateInfo>(dialog =>
+                {
+                    details = dialog.Controls.OfType<TextBox>().Single().Text;
+                    programs = dialog.Controls.OfType<ListView>().Single().Items.Count;
+                    ButtonByText(dialog, "다음에").PerformClick();
+                });
+                Button mainButton = ButtonByText(ui.Main, "업데이트 확인");
+                Button barButton = ButtonByText(ui.Bar, "업데이트");
+                Assert.False(barButton.Visible);
+
+                // UpdateManager hands the result to both handlers on the UI thread, main window first.
+                ui.Main.HandleSoftwareUpdate(summary);
+                ui.Bar.HandleSoftwarUpdate(summary);
+
+                Assert.Equal("약봉투 인쇄 개선", details);
+                Assert.Equal(1, programs);
+                Assert.Equal("업데이트 있음", mainButton.Text);
+                Assert.True(barButton.Visible);
+                Assert.Empty(ui.Driver.MessageBoxes);
+            }
+        }
+
+        [Fact]
+        public void WithTheDataPcDownThePagesReportInsteadOfCrashing()
+        {
+            // No data server answers at the IPv6 loopback (it listens on IPv4 only): the connection
+            // fails and DataClient gets no answer. Nothing leaves this machine.
+            PelHome.WriteConfig(dataPcAddress: "::1");
+            try
+            {
+                using (PelmerelUi ui = new PelmerelUi())
+                {
+                    Assert.Equal(6, All(ui.Main).OfType<UserControl>().Count(c => c.GetType().Namespace == "Evdevio.View"));
+
+                    FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = NetHostStatus.Connect }));
+                    PumpUntil(() => ui.DataPcText == "데이터 PC: 연결됨");
+                    bool answered = new DataClient().SendPingToMainPC();
+                    Assert.False(answered);
+                    FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = answered ? NetHostStatus.Connect : NetHostStatus.Disconnect }));
+                    PumpUntil(() => ui.DataPcText == "데이터 PC: 연결 끊김");
+
+                    UcPharmacistInfo pharmacists = ui.ShowPage<UcPharmacistInfo>("조제약사정보");
+                    Assert.Equal(new[] { "약사정보 가져오기 오류" }, ui.Driver.MessageBoxes);
+                    Assert.Equal(0, Find<DataGridView>(pharmacists, "dgvPharmacistInfo").Rows.Count);
+                    Assert.Contains("총 0명의 조제약사 정보를 가져왔습니다.", ui.StatusText);
+
+                    UcCustomerInfo customers = ui.ShowPage<UcCustomerInfo>("환자정보");
+                    Find<TextBox>(customers, "tbName").Text = "김환자";
+                    Find<Button>(customers, "btnSearch").PerformClick();
+                    // A failed connection adds the search error box; a connection without a reply
+                    // returns no list. Both end in the page's not-found warning with an empty grid.
+                    Assert.All(ui.Driver.MessageBoxes.Skip(1), caption => Assert.Equal("변경저장 에러", caption));
+                    Assert.Contains("김환자라는 이름을 가진 환자는 존재하지 않습니다.", ui.StatusText);
+                    Assert.Equal(0, Find<DataGridView>(customers, "dgvCustomerInfo").Rows.Count);
+                    Assert.Empty(ui.Driver.Unexpected);
+                }
+            }
+            finally
+            {
+                PelHome.WriteConfig();
+            }
+        }
+
+        [Fact]
+        public void WithAWrongPasswordTheServerRefusesTheSettingUpload()
+        {
+            UploadDirectly("BEFORE", 60);
+            PelHome.WriteConfig(password: "wrong#pass1");
+            try
+            {
+                using (PelmerelUi ui = new PelmerelUi())
+                {
+                    SaveServiceEnvironment(ui, "REFUSED-PRN", "120일");
+                    Assert.Equal(new[] { "서비스설정정보 저장완료" }, ui.Driver.MessageBoxes);
+                }
+                // Saved on this PC, refused by the server.
+                Assert.Equal(120, HNConfigManager.Instance.GetServiceSetting().ServiceRecordStoreDays);
+                PharmServiceSetting onServer = ServerSetting();
+                Assert.Equal("BEFORE", onServer.printerName);
+                Assert.Equal(60, onServer.serviceRecordStoreDays);
+            }
+            finally
+            {
+                PelHome.WriteConfig();
+            }
+        }
+    }
+}
