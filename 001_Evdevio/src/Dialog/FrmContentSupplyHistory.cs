@@ -157,15 +157,11 @@ namespace Evdevio.Dialog
         }
 
         /// <summary>
-        /// 서버 고객키: 이름 + 4자리년도 생년월일 + 성별(M/F) + 내외국인(Y/N) 의 SHA256
-        /// (HNReissueServiceManager / Entity.Customer.GetUniqueKey 와 같은 방식)
+        /// 서버 고객키 (Entity.Customer.GetUniqueKey)
         /// </summary>
         private string MakeCustomerKey()
         {
-            return Evdevio.Entity.Customer.MakeUniqueKey(_customer.Name,
-                Evdevio.Entity.Customer.IdentifyFullYearBirthday(_customer.GenderCode, _customer.BirthDate),
-                Evdevio.Entity.Customer.IdentifyGender(_customer.GenderCode),
-                Evdevio.Entity.Customer.IdentifyNative(_customer.GenderCode));
+            return new Evdevio.Entity.Customer { Name = _customer.Name, BirthDate = _customer.BirthDate, GenderCode = _customer.GenderCode }.GetUniqueKey();
         }
 
         private static string ToIssueDate(string providingTime)
