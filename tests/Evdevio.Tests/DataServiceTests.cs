@@ -30,6 +30,21 @@ namespace Evdevio.Tests
             Assert.True(new DataClient().SendPingToMainPC());
         }
 
+        private static void WaitForStoredPrescription(long customerId)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                using (System.Data.SQLite.SQLiteConnection connection = new System.Data.SQLite.SQLiteConnection(Evdevio.Global.GlobalProperty.GetSQLiteConnectionString()))
+                {
+                    connection.Open();
+                    System.Data.SQLite.SQLiteCommand count = new System.Data.SQLite.SQLiteCommand("SELECT COUNT(*) FROM doctor_prescript_drug WHERE customer_id = @id", connection);
+                    count.Parameters.AddWithValue("@id", customerId);
+                    if ((long)count.ExecuteScalar() > 0) return;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         [Fact]
         public void CustomerIsCreatedWithItsDrugHistoryAndFoundAgain()
         {
@@ -40,6 +55,8 @@ namespace Evdevio.Tests
             CustomerServiceData first = client.GetCustomerServiceData(customer, doctor, Drugs("A1", "B2"));
             Assert.True(first.CustomerId > 0);
             Assert.Empty(first.PrevPrescriptDrugs ?? new List<string>());
+            // The server answers first and stores the prescription's drugs afterwards.
+            WaitForStoredPrescription(first.CustomerId);
 
             CustomerServiceData second = client.GetCustomerServiceData(customer, doctor, Drugs("B2", "C3"));
             Assert.Equal(first.CustomerId, second.CustomerId);
