@@ -65,7 +65,6 @@ namespace Evdevio
         private bool _updateRunning;
         private bool _holdCheckRunning;
         private bool _shownOnce;
-        private DataPcStatus _latestDataPcStatus;
 
         /// <summary>
         /// 미니바. Program에서 생성 후 설정한다.
@@ -77,11 +76,6 @@ namespace Evdevio
         /// false인 동안 사용자가 창을 닫으면 메인 화면은 숨겨지기만 한다.
         /// </summary>
         public bool IsExiting { get; private set; }
-
-        /// <summary>
-        /// 가장 최근 Data PC 상태 (아직 확인 전이면 null)
-        /// </summary>
-        public DataPcStatus LatestDataPcStatus { get { return _latestDataPcStatus; } }
 
         public MainForm()
         {
@@ -519,8 +513,6 @@ namespace Evdevio
                 }
                 return;
             }
-
-            _latestDataPcStatus = dataPcStatus;
 
             if (dataPcStatus.MainDataPcStatus == NetHostStatus.Connect)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,7 +35,6 @@ namespace Evdevio.Dialog
             public string Category;
             public string Title;
             public string Desc;
-            public string Url;
             public long ContentSeq;
             public bool OnServer;
             public CustomerContents Local;
@@ -46,16 +44,10 @@ namespace Evdevio.Dialog
         private readonly List<HistoryRow> _rows = new List<HistoryRow>();
 
         private TextBox tbCustomer;
-        private DateTimePicker dtpStart;
-        private DateTimePicker dtpEnd;
-        private Button btnSearch;
         private DataGridView dgvHistory;
-        private Button btnView;
         private Button btnDelete;
         private Button btnClose;
         private Label lblStatus;
-
-        public Evdevio.Data.Model.Customer Customer { get { return _customer; } }
 
         public FrmContentSupplyHistory(Evdevio.Data.Model.Customer customer)
         {
@@ -81,13 +73,6 @@ namespace Evdevio.Dialog
             this.Controls.Add(new Label { Text = "환자", Location = new Point(12, 15), Size = new Size(40, 20) });
             tbCustomer = new TextBox { Location = new Point(55, 12), Size = new Size(220, 23), ReadOnly = true };
 
-            this.Controls.Add(new Label { Text = "조회기간", Location = new Point(295, 15), Size = new Size(60, 20) });
-            dtpStart = new DateTimePicker { Location = new Point(360, 12), Size = new Size(120, 23), Format = DateTimePickerFormat.Short, Value = DateTime.Today.AddYears(-1) };
-            this.Controls.Add(new Label { Text = "~", Location = new Point(484, 15), Size = new Size(14, 20) });
-            dtpEnd = new DateTimePicker { Location = new Point(500, 12), Size = new Size(120, 23), Format = DateTimePickerFormat.Short, Value = DateTime.Today };
-            btnSearch = new Button { Text = "조회", Location = new Point(630, 10), Size = new Size(118, 27) };
-            btnSearch.Click += (s, e) => LoadHistory();
-
             dgvHistory = new DataGridView
             {
                 Location = new Point(12, 45),
@@ -107,12 +92,9 @@ namespace Evdevio.Dialog
             dgvHistory.Columns.Add(new DataGridViewTextBoxColumn { Name = "colTitle", HeaderText = "컨텐츠제목", Width = 200, ReadOnly = true });
             dgvHistory.Columns.Add(new DataGridViewTextBoxColumn { Name = "colDesc", HeaderText = "설명", Width = 170, ReadOnly = true });
             dgvHistory.Columns.Add(new DataGridViewTextBoxColumn { Name = "colSource", HeaderText = "기록위치", Width = 78, ReadOnly = true });
-            dgvHistory.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) ViewSelectedContent(); };
 
             lblStatus = new Label { Location = new Point(12, 440), Size = new Size(430, 30), ForeColor = Color.DimGray, TextAlign = ContentAlignment.MiddleLeft };
 
-            btnView = new Button { Text = "컨텐츠 보기", Location = new Point(450, 438), Size = new Size(95, 30) };
-            btnView.Click += (s, e) => ViewSelectedContent();
             btnDelete = new Button { Text = "선택 이력 삭제", Location = new Point(551, 438), Size = new Size(105, 30) };
             btnDelete.Click += btnDelete_Click;
             btnClose = new Button { Text = "닫기", Location = new Point(662, 438), Size = new Size(86, 30), DialogResult = DialogResult.Cancel };
@@ -120,12 +102,8 @@ namespace Evdevio.Dialog
             this.CancelButton = btnClose;
 
             this.Controls.Add(tbCustomer);
-            this.Controls.Add(dtpStart);
-            this.Controls.Add(dtpEnd);
-            this.Controls.Add(btnSearch);
             this.Controls.Add(dgvHistory);
             this.Controls.Add(lblStatus);
-            this.Controls.Add(btnView);
             this.Controls.Add(btnDelete);
             this.Controls.Add(btnClose);
 
@@ -137,7 +115,6 @@ namespace Evdevio.Dialog
         {
             if (_customer == null)
             {
-                btnSearch.Enabled = false;
                 btnDelete.Enabled = false;
                 return;
             }
@@ -181,12 +158,6 @@ namespace Evdevio.Dialog
                 return;
             }
 
-            if (dtpStart.Value.Date > dtpEnd.Value.Date)
-            {
-                MessageBox.Show("조회 시작일이 종료일보다 늦습니다.", "조회기간 확인", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-
             Cursor = Cursors.WaitCursor;
             _rows.Clear();
             List<string> problems = new List<string>();
@@ -200,8 +171,6 @@ namespace Evdevio.Dialog
                 request.serviceId = int.Parse(subscriptionInfo.ServiceId);
                 request.servicePassword = PasswordEncryptor.DecryptPassword(subscriptionInfo.LoginId, subscriptionInfo.ServiceId, subscriptionInfo.LoginPassword);
                 request.customerKey = MakeCustomerKey();
-                request.searchStartDate = dtpStart.Value.ToString("yyyy-MM-dd");
-                request.searchEndDate = dtpEnd.Value.ToString("yyyy-MM-dd");
 
                 ContentProvidingHistoryResponse response = new PharmHttpAgent().SendContentProvidingHistoryRequest(request);
                 if (response != null && "S".Equals(response.result))
@@ -252,7 +221,6 @@ namespace Evdevio.Dialog
                         Category = history.contentCategory,
                         Title = history.contentTitle,
                         Desc = history.contentDesc,
-                        Url = history.contentUrl,
                         ContentSeq = history.contentMngtSeq,
                         OnServer = true,
                         Local = local
@@ -260,13 +228,10 @@ namespace Evdevio.Dialog
                 }
             }
 
-            // 서버에 없는(또는 서버를 조회하지 못한) 데이터 PC 출력내역은 기간 안의 것만 보여준다.
-            string from = dtpStart.Value.ToString("yyyyMMdd");
-            string to = dtpEnd.Value.ToString("yyyyMMdd");
+            // 서버에 없는(또는 서버를 조회하지 못한) 데이터 PC 출력내역
             foreach (CustomerContents local in unmatchedLocals)
             {
-                if (string.IsNullOrEmpty(local.IssueDate) || local.IssueDate.Length < 8
-                    || local.IssueDate.CompareTo(from) < 0 || local.IssueDate.CompareTo(to) > 0)
+                if (string.IsNullOrEmpty(local.IssueDate) || local.IssueDate.Length < 8)
                 {
                     continue;
                 }
@@ -297,39 +262,6 @@ namespace Evdevio.Dialog
             lblStatus.ForeColor = problems.Count > 0 ? Color.OrangeRed : Color.DimGray;
 
             Cursor = Cursors.Default;
-        }
-
-        private HistoryRow GetCurrentRow()
-        {
-            if (dgvHistory.CurrentRow == null)
-            {
-                return null;
-            }
-            return dgvHistory.CurrentRow.Tag as HistoryRow;
-        }
-
-        private void ViewSelectedContent()
-        {
-            HistoryRow row = GetCurrentRow();
-            if (row == null)
-            {
-                MessageBox.Show("목록에서 컨텐츠를 선택해주세요", "컨텐츠 선택요청", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-            if (string.IsNullOrEmpty(row.Url))
-            {
-                MessageBox.Show("이 이력에는 볼 수 있는 컨텐츠 주소가 없습니다.", "컨텐츠 보기", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            try
-            {
-                Process.Start(row.Url);
-            }
-            catch (System.Exception ex)
-            {
-                _logger.Error(ex, "[ViewSelectedContent] 컨텐츠 열기 실패: {0}", row.Url);
-                MessageBox.Show("컨텐츠를 여는 중에 오류가 발생하였습니다.\r\n\r\n" + row.Url, "컨텐츠 보기 오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
 
         private void btnDelete_Click(object sender, EventArgs e)

@@ -34,8 +34,6 @@ namespace Evdevio.Dialog
         private Button btnReprint;
         private Button btnClose;
 
-        public ServicePresentRecord ServiceRecord { get { return _record; } }
-
         /// <summary>
         /// 마지막 재발행 결과 (재발행 전이면 null)
         /// </summary>
@@ -202,6 +200,7 @@ namespace Evdevio.Dialog
 
             FrmLoading frmLoading = new FrmLoading("재출력 중...", "선택한 서비스를 다시 발행하여 출력하고 있습니다.", manager.Execute);
             frmLoading.ShowDialog(this);
+            frmLoading.Dispose();
 
             PharmServiceResult = manager.PharmServiceResult;
 

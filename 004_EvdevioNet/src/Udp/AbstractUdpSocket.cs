@@ -24,7 +24,7 @@ namespace Evdevio.Net.Udp {
 			Handle.MulticastLoopback = false;
 			Handle.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
 
-			// Goes to the limited broadcast address on the given port.
+			// Goes to the broadcast address setting (GlobalProperty.GetBroadcastAddress) on the given port.
 			Handle.SendTo(message, SocketFlags.Broadcast, communicationPoint);
 		}
 

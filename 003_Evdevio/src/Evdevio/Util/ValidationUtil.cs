@@ -11,15 +11,13 @@ namespace Evdevio.Util
         }
 
         /// <summary>
-        /// 8 to 20 characters with at least one letter, one digit and one special character.
+        /// 6 to 20 half-width letters and digits, alone or combined with signs.
         /// </summary>
         public static bool IsValidLoginPassword(string password)
         {
             return password != null
-                && Regex.IsMatch(password, "^[\\x21-\\x7E]{8,20}$")
-                && Regex.IsMatch(password, "[A-Za-z]")
-                && Regex.IsMatch(password, "[0-9]")
-                && Regex.IsMatch(password, "[^A-Za-z0-9]");
+                && Regex.IsMatch(password, "^[\\x21-\\x7E]{6,20}$")
+                && Regex.IsMatch(password, "[A-Za-z0-9]");
         }
     }
 }
