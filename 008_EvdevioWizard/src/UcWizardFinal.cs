@@ -245,9 +245,7 @@ namespace Evdevio.Wizard
 
             try
             {
-                // OpenSubKey returns null if the key is missing. The following SetValue then
-                // throws and is caught below, so nothing is written.
-                RegistryKey ieRegKey = Registry.CurrentUser.OpenSubKey(strSubKey_PageSetup, bWrite);
+                RegistryKey ieRegKey = Registry.CurrentUser.CreateSubKey(strSubKey_PageSetup, bWrite);
 
                 ieRegKey.SetValue("footer", "");  //웹페이지 하단 설정 - 없음
 

@@ -227,6 +227,7 @@ namespace Evdevio.View
             // while the form was built. In that case the dialog is closed without being shown.
             if (customerSettingForm.DialogResult != DialogResult.Abort) {
                 customerSettingForm.ShowDialog();
+                customerSettingForm.Dispose();
 
                 //ok버튼을 누른경우
                 if (customerSettingForm.DialogResult == DialogResult.OK) {
@@ -253,6 +254,7 @@ namespace Evdevio.View
 
             FrmContentSupplyHistory contentHistoryForm = new FrmContentSupplyHistory(convertCustomerRecordToModel(record));
             contentHistoryForm.ShowDialog();
+            contentHistoryForm.Dispose();
         }
 
         private void tbName_KeyDown(object sender, KeyEventArgs e) {
@@ -272,6 +274,7 @@ namespace Evdevio.View
 
                 if (customerSettingForm.DialogResult != DialogResult.Abort) {
                     customerSettingForm.ShowDialog();
+                    customerSettingForm.Dispose();
 
                     //ok버튼을 누른경우
                     if (customerSettingForm.DialogResult == DialogResult.OK) {

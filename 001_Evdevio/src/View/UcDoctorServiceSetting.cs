@@ -215,6 +215,7 @@ namespace Evdevio.View
             if (restrictServicesDialog.DialogResult != DialogResult.Abort)
             {
                 restrictServicesDialog.ShowDialog();
+                restrictServicesDialog.Dispose();
                 if (restrictServicesDialog.DialogResult == DialogResult.OK)
                 {
                     fillDateGrid();
@@ -255,6 +256,7 @@ namespace Evdevio.View
             if (restrictServicesDialog.DialogResult != DialogResult.Abort)
             {
                 restrictServicesDialog.ShowDialog();
+                restrictServicesDialog.Dispose();
                 if (restrictServicesDialog.DialogResult == DialogResult.OK)
                 {
                     fillDateGrid();

@@ -228,6 +228,7 @@ namespace Evdevio.View
             {
                 pharmacistInfoPopup.StartPosition = FormStartPosition.CenterScreen;
                 pharmacistInfoPopup.ShowDialog();
+                pharmacistInfoPopup.Dispose();
 
                 // Only an OK result reloads from the server, so a cancelled dialog leaves the grid
                 // and the filter as they are.

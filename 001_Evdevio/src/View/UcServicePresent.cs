@@ -352,6 +352,7 @@ namespace Evdevio.View
 
             FrmContentSupplyHistory frm = new FrmContentSupplyHistory(convertCustomerRecordToModel(selectedRecord));
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void openCustomerServiceRestrictForm()
@@ -372,6 +373,7 @@ namespace Evdevio.View
             else
             {
                 fCustomerSetting.ShowDialog();
+                fCustomerSetting.Dispose();
             }
         }
 
@@ -385,6 +387,7 @@ namespace Evdevio.View
 
             FrmServiceSupplyInfo frm = new FrmServiceSupplyInfo(selectedRecord);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void openReprintForm()
@@ -402,6 +405,7 @@ namespace Evdevio.View
             {
                 FrmReprinting frm = new FrmReprinting(selectedRecord);
                 frm.ShowDialog();
+                frm.Dispose();
             }
             else
             {
@@ -434,6 +438,7 @@ namespace Evdevio.View
             else
             {
                 fDoctorSetting.ShowDialog();
+                fDoctorSetting.Dispose();
             }
         }
 

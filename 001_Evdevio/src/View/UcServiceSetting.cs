@@ -1163,7 +1163,7 @@ namespace Evdevio.View
             bool bWritable = true;
             try
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", bWritable);
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", bWritable);
 
                 key.SetValue("margin_left", MeasureUtil.convertMillimetersToInches(left));
                 key.SetValue("margin_right", MeasureUtil.convertMillimetersToInches(right));
@@ -1247,7 +1247,7 @@ namespace Evdevio.View
 
         private void cbEmptyHeader_CheckedChanged(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
 
             // Ticked writes an empty header. Unticked restores the remembered value, or removes
             // the value when none was remembered.
@@ -1272,7 +1272,7 @@ namespace Evdevio.View
 
         private void cbEmptyFooter_CheckedChanged(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
 
             // Same rule as the header, using the remembered footer.
             if (((CheckBox)sender).Checked)
@@ -1296,7 +1296,7 @@ namespace Evdevio.View
 
         private void cbPrintBackground_CheckedChanged(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
 
             // Ticked means "don't print background", so "no" is written.
             if (((CheckBox)sender).Checked)
@@ -1313,7 +1313,7 @@ namespace Evdevio.View
 
         private void cbShrinkToFit_CheckedChanged(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", true);
 
             // Ticked means "don't shrink to fit", so "no" is written.
             if (((CheckBox)sender).Checked)

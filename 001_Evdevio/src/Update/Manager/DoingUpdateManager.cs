@@ -31,6 +31,7 @@ namespace Evdevio.Update.Manager
             }
             FrmUpdateInfo frmUpdateInfo = new FrmUpdateInfo(_updateSummary);
             frmUpdateInfo.ShowDialog(parentForm);
+            frmUpdateInfo.Dispose();
             if (frmUpdateInfo.DialogResult.Equals(DialogResult.Cancel))
             {
                 return;
@@ -41,12 +42,14 @@ namespace Evdevio.Update.Manager
                 "최신 업데이트 프로그램 파일을 다운로드 하고 있습니다.",
                 downloadUpdateFiles);
             frmLoading.ShowDialog(parentForm);
+            frmLoading.Dispose();
 
             if (IsDownloadSuccess)
             {
                 FrmUpdateFinalNoty frmUpdateFinalNoty = new FrmUpdateFinalNoty();
                 frmUpdateFinalNoty.ShowDialog();
                 frmUpdateFinalNoty.BringToFront();
+                frmUpdateFinalNoty.Dispose();
 
                 InstallUpdate(_updateSummary.SetupAssemblyInfo.AssemblyGuid, 
                     _updateSummary.SetupAssemblyInfo.DownloadAssemblyPath,

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Evdevio.Global;
 
 namespace Evdevio.Util
@@ -61,13 +62,25 @@ namespace Evdevio.Util
             {
                 Process process = Process.GetProcessById(processId);
                 if (process.HasExited) return false;
-                if (!String.Equals(process.ProcessName, processName, StringComparison.OrdinalIgnoreCase)) return false;
+                if (!String.Equals(process.ProcessName, processName, StringComparison.OrdinalIgnoreCase)
+                    && !RunsProgram(processId, processName)) return false;
                 return Math.Abs((process.StartTime - startTime).TotalSeconds) < 1;
             }
             catch (System.Exception)
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Under Mono another process's name is the runtime's (mono-sgen); the program it runs is
+        /// one of its command line arguments.
+        /// </summary>
+        private static bool RunsProgram(int processId, string processName)
+        {
+            string cmdline = "/proc/" + processId + "/cmdline";
+            return File.Exists(cmdline) && File.ReadAllText(cmdline).Split('\0')
+                .Any(arg => String.Equals(Path.GetFileNameWithoutExtension(arg), processName, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
