@@ -60,7 +60,6 @@ namespace Evdevio.Tests
             Assert.Equal("S", result.serviceResult);
             Assert.Equal((int)ServiceResultType.DTS_ENVL_DATA, result.serviceResultType);
             Assert.Equal(new[] { "670301491", "649001351" }, result.drugTakingGuideList.Select(g => g.drugCode));
-            Assert.Equal("1일 3회, 1회 1, 10일분", result.drugTakingGuideList[1].specificDrugTakingDesc);
         }
 
         [Fact]

@@ -24,12 +24,6 @@ namespace Evdevio.Tests
             return codes.Select(c => new PrescriptionDrug { drugCode = c }).ToList();
         }
 
-        [Fact]
-        public void PingIsAnswered()
-        {
-            Assert.True(new DataClient().SendPingToMainPC());
-        }
-
         private static void WaitForStoredPrescription(long customerId)
         {
             for (int i = 0; i < 50; i++)
@@ -65,7 +59,9 @@ namespace Evdevio.Tests
 
             Customer found = client.FindCustomerById(first.CustomerId);
             Assert.Equal("김환자", found.Name);
-            Assert.Single(client.FindCustomerByInfo("김환자", "800101", "1"));
+            Assert.Equal(first.CustomerId, client.FindCustomerByInfo("김환자", "800101", "1").Single().CustomerId);
+            Assert.Null(client.FindCustomerById(first.CustomerId + 1000));
+            Assert.Empty(client.FindCustomerByInfo("김환자", "800101", "2") ?? new List<Customer>());
         }
 
         [Fact]
@@ -82,13 +78,6 @@ namespace Evdevio.Tests
             Customer saved = client.FindCustomerById(id);
             Assert.Equal("HNS_A4", saved.RestrictServices);
             Assert.Equal("메모", saved.Memo);
-        }
-
-        [Fact]
-        public void UnknownCustomerIsNotFound()
-        {
-            Assert.Null(new DataClient().FindCustomerById(987654));
-            Assert.Empty(new DataClient().FindCustomerByInfo("없는사람", "010101", "3") ?? new List<Customer>());
         }
 
         [Fact]
@@ -140,6 +129,7 @@ namespace Evdevio.Tests
         {
             HNServiceSetting setting = HNConfigManager.Instance.GetServiceSetting();
             Computer mainPc = setting.MainDataPc;
+            Assert.True(new DataClient().SendPingToMainPC());
             setting.MainDataPc = null;
             try
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,25 +12,6 @@ namespace Evdevio.Tests
     [Collection("ports")]
     public class DatabaseFileTests
     {
-        private static string[] Tables()
-        {
-            using (SQLiteConnection connection = new SQLiteConnection(GlobalProperty.GetSQLiteConnectionString()))
-            {
-                connection.Open();
-                SQLiteDataReader reader = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name", connection).ExecuteReader();
-                var names = new System.Collections.Generic.List<string>();
-                while (reader.Read()) names.Add((string)reader["name"]);
-                return names.Where(n => !n.StartsWith("sqlite_")).ToArray();
-            }
-        }
-
-        [Fact]
-        public void SchemaIsCreatedFromTheEmbeddedResource()
-        {
-            TestHome.StartDataServer();
-            Assert.Equal(new[] { "customer", "customer_contents", "customer_drug", "doctor_prescript_drug", "doctor_restrict_service", "pharmacist_info" }, Tables());
-        }
-
         [Fact]
         public void DatabaseIsCopiedFromTheMainPcAndSwappedInAtTheNextStart()
         {

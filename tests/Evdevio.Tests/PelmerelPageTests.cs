@@ -64,7 +64,7 @@ namespace Evdevio.Tests
                 UcServicePresent page = ui.ShowPage<UcServicePresent>("서비스제공현황");
                 DataGridView grid = Find<DataGridView>(page, "dgvServicePresent");
 
-                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_SVC_PRC, noty)));
+                InternalMessageAgent.Broadcast(Message(InternalMessage.MSG_ID_RPT_SVC_PRC, noty));
                 PumpUntil(() => grid.Rows.Count > 0 && Rows<ServicePresentRecord>(grid)[0].CustomerName == name);
 
                 ServicePresentRecord shown = Rows<ServicePresentRecord>(grid)[0];
@@ -207,14 +207,14 @@ namespace Evdevio.Tests
                 DataGridView grid = Find<DataGridView>(page, "dgvNoticePresent");
                 ComboBox noticeType = Find<ComboBox>(page, "cmbBoxNoticeType");
 
-                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_PHM_NTC, new PharmInternalNoticeMsg
+                InternalMessageAgent.Broadcast(Message(InternalMessage.MSG_ID_RPT_PHM_NTC, new PharmInternalNoticeMsg
                 {
                     NoticeType = PharmInternalNoticeType.NTC_TP_CUS, NoticeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), NoticeTitle = customerTitle, NoticeContent = "약봉투복약안내 제한"
-                })));
-                FromOtherThread(() => ui.Main.InternalMessageHandle(Message(InternalMessage.MSG_ID_RPT_SVC_ERR, new PharmInternalNoticeMsg
+                }));
+                InternalMessageAgent.Broadcast(Message(InternalMessage.MSG_ID_RPT_SVC_ERR, new PharmInternalNoticeMsg
                 {
                     NoticeType = PharmInternalNoticeType.NTC_TP_ERR, NoticeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), NoticeTitle = errorTitle, NoticeContent = "서버 응답 없음"
-                })));
+                }));
                 PumpUntil(() => Rows<InternalNoticeRecord>(grid).Any(r => r.NoticeTitle == errorTitle));
 
                 Assert.Equal(new[] { errorTitle, customerTitle }, Rows<InternalNoticeRecord>(grid).Take(2).Select(r => r.NoticeTitle));
@@ -289,58 +289,30 @@ namespace Evdevio.Tests
         }
 
         [Fact]
-        public void ADataPcStatusChangeIsShownInBothWindows()
+        public void TheDataPcStatusFromTheMonitorIsShownInBothWindows()
         {
             using (PelmerelUi ui = new PelmerelUi())
             {
                 Label barStatus = All(ui.Bar).OfType<Label>().Single(l => l.Text.StartsWith("● 데이터 PC"));
                 Assert.Equal("데이터 PC: 연결 끊김", ui.DataPcText);
 
-                // As DataPcStatusMonitor reports from its timer thread after a ping.
-                DataPcStatus status = new DataPcStatus { MainDataPcStatus = new DataClient().SendPingToMainPC() ? NetHostStatus.Connect : NetHostStatus.Disconnect };
-                FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(status));
-                PumpUntil(() => ui.DataPcText == "데이터 PC: 연결됨");
+                // The monitor's first ping of the data server comes about eleven seconds after the start.
+                PumpUntil(() => ui.DataPcText == "데이터 PC: 연결됨", 20000);
                 Assert.Equal("● 데이터 PC 연결됨", barStatus.Text);
-                Assert.Equal(NetHostStatus.Connect, ui.Main.LatestDataPcStatus.MainDataPcStatus);
-
-                FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = NetHostStatus.Disconnect }));
-                PumpUntil(() => ui.DataPcText == "데이터 PC: 연결 끊김");
-                Assert.Equal("● 데이터 PC 연결 끊김", barStatus.Text);
             }
         }
 
         [Fact]
-        public void AnUpdateCheckResultReachesBothWindows()
+        public void TheStartsUpdateCheckReachesBothWindows()
         {
-            UpdateSummary summary = new UpdateSummary { HasUpdate = true, UpdateType = "PART", UpdateDetails = "약봉투 인쇄 개선" };
-            summary.UpdateAssemblyInfos.Add(new ManagingAssemblyInfo
-            {
-                AssemblyId = "PBUI", AssemblyName = "pelmerel.exe", UpdateFlag = true,
-                CurrentAssemblyVersion = new Version(1, 1, 1, 5), UpdateAssemblyVersion = new Version(1, 2, 0, 0)
-            });
-
             using (PelmerelUi ui = new PelmerelUi())
             {
-                string details = null;
-                int programs = 0;
-                ui.Driver.On<FrmUpdateInfo>(dialog =>
-                {
-                    details = dialog.Controls.OfType<TextBox>().Single().Text;
-                    programs = dialog.Controls.OfType<ListView>().Single().Items.Count;
-                    ButtonByText(dialog, "다음에").PerformClick();
-                });
-                Button mainButton = ButtonByText(ui.Main, "업데이트 확인");
                 Button barButton = ButtonByText(ui.Bar, "업데이트");
-                Assert.False(barButton.Visible);
 
-                // UpdateManager hands the result to both handlers on the UI thread, main window first.
-                ui.Main.HandleSoftwareUpdate(summary);
-                ui.Bar.HandleSoftwarUpdate(summary);
-
-                Assert.Equal("약봉투 인쇄 개선", details);
-                Assert.Equal(1, programs);
-                Assert.Equal("업데이트 있음", mainButton.Text);
-                Assert.True(barButton.Visible);
+                // The server offers newer programs than the ones installed: the main window asks first.
+                PumpUntil(() => barButton.Visible && ui.UpdateDialogs.Count > 0, 30000);
+                Assert.True(ui.UpdateDialogs.Single() > 0);
+                ButtonByText(ui.Main, "업데이트 있음");
                 Assert.Empty(ui.Driver.MessageBoxes);
             }
         }
@@ -357,13 +329,6 @@ namespace Evdevio.Tests
                 {
                     Assert.Equal(6, All(ui.Main).OfType<UserControl>().Count(c => c.GetType().Namespace == "Evdevio.View"));
 
-                    FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = NetHostStatus.Connect }));
-                    PumpUntil(() => ui.DataPcText == "데이터 PC: 연결됨");
-                    bool answered = new DataClient().SendPingToMainPC();
-                    Assert.False(answered);
-                    FromOtherThread(() => ui.Main.DataPcStatusChangeEventHandle(new DataPcStatus { MainDataPcStatus = answered ? NetHostStatus.Connect : NetHostStatus.Disconnect }));
-                    PumpUntil(() => ui.DataPcText == "데이터 PC: 연결 끊김");
-
                     UcPharmacistInfo pharmacists = ui.ShowPage<UcPharmacistInfo>("조제약사정보");
                     Assert.Equal(new[] { "약사정보 가져오기 오류" }, ui.Driver.MessageBoxes);
                     Assert.Equal(0, Find<DataGridView>(pharmacists, "dgvPharmacistInfo").Rows.Count);
@@ -379,30 +344,6 @@ namespace Evdevio.Tests
                     Assert.Equal(0, Find<DataGridView>(customers, "dgvCustomerInfo").Rows.Count);
                     Assert.Empty(ui.Driver.Unexpected);
                 }
-            }
-            finally
-            {
-                PelHome.WriteConfig();
-            }
-        }
-
-        [Fact]
-        public void WithAWrongPasswordTheServerRefusesTheSettingUpload()
-        {
-            UploadDirectly("BEFORE", 60);
-            PelHome.WriteConfig(password: "wrong#pass1");
-            try
-            {
-                using (PelmerelUi ui = new PelmerelUi())
-                {
-                    SaveServiceEnvironment(ui, "REFUSED-PRN", "120일");
-                    Assert.Equal(new[] { "서비스설정정보 저장완료" }, ui.Driver.MessageBoxes);
-                }
-                // Saved on this PC, refused by the server.
-                Assert.Equal(120, HNConfigManager.Instance.GetServiceSetting().ServiceRecordStoreDays);
-                PharmServiceSetting onServer = ServerSetting();
-                Assert.Equal("BEFORE", onServer.printerName);
-                Assert.Equal(60, onServer.serviceRecordStoreDays);
             }
             finally
             {

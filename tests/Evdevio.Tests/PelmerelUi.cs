@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Evdevio.Config;
+using Evdevio.Dialog;
 using Evdevio.Entity;
 using Evdevio.Message.Service;
 using Xunit;
@@ -112,21 +113,42 @@ namespace Evdevio.Tests
     }
 
     /// <summary>
-    /// pelmerel's two windows joined as PharmServiceUiContext joins them, on the test thread, with a
-    /// ModalDriver running from before the first window is made.
+    /// pelmerel started as Program.Main starts it, with the config in place: its own
+    /// PharmServiceUiContext makes the main form and the mini bar and starts the servers, the
+    /// notice receiver, the data PC status monitor and the update check. The windows live on the
+    /// test thread, which pumps their messages; a ModalDriver runs from before the first window.
     /// </summary>
     public sealed class PelmerelUi : IDisposable
     {
+
+        private static readonly System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
         public readonly ModalDriver Driver = new ModalDriver();
+        private static readonly Type ContextType = typeof(MainForm).Assembly.GetType("Evdevio.PharmServiceUiContext");
+        private readonly object context;
         public readonly MainForm Main;
         public readonly VMiniBar Bar;
 
+        /// <summary>The program lists shown by each update dialog that the start's update check opened.</summary>
+        public readonly List<int> UpdateDialogs = new List<int>();
+
         public PelmerelUi()
         {
-            Main = new MainForm();
-            Bar = new VMiniBar(Main);
-            Main.MiniBar = Bar;
-            Bar.Show();
+            Driver.On<FrmUpdateInfo>(dialog =>
+            {
+                UpdateDialogs.Add(dialog.Controls.OfType<ListView>().Single().Items.Count);
+                ButtonByText(dialog, "다음에").PerformClick();
+            });
+            // Mono's WindowsFormsSynchronizationContext posts through one control made on the first
+            // thread that used it (in this run a dialog thread of an earlier test, ended since), so
+            // the update check hands its result back on the thread pool; both windows marshal it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(null);
+            // Started in its folder, as the README starts it (the update check finds the programs there).
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            context = Activator.CreateInstance(ContextType, true);
+            Assert.True((bool)ContextType.GetProperty("IsSucessfulStart").GetValue(context));
+            Main = (MainForm)ContextType.GetField("_mainForm", Private).GetValue(context);
+            Bar = (VMiniBar)ContextType.GetField("_miniBar", Private).GetValue(context);
             Pump(200);
         }
 
@@ -183,14 +205,6 @@ namespace Evdevio.Tests
             grid.Rows[rowIndex].Selected = true;
         }
 
-        /// <summary>Calls from another thread, as the UDP receiver and the status timer do.</summary>
-        public static void FromOtherThread(ThreadStart call)
-        {
-            Thread thread = new Thread(call) { IsBackground = true };
-            thread.Start();
-            Assert.True(thread.Join(5000));
-        }
-
         public static void Pump(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -207,10 +221,9 @@ namespace Evdevio.Tests
         public void Dispose()
         {
             // Without the mini bar the main window really closes, and the mini bar then closes
-            // without asking (the driver would answer it anyway).
+            // without asking. The program's exit then stops what the context started.
             Main.MiniBar = null;
-            if (!Main.IsDisposed) Main.Close();
-            if (!Bar.IsDisposed) Bar.Close();
+            ContextType.GetMethod("DisposeAll", Private).Invoke(context, null);
             Pump(50);
             Main.Dispose();
             Bar.Dispose();

@@ -1,22 +1,39 @@
+using System;
 using System.Diagnostics;
+using System.IO;
 using Evdevio.Util;
 using Xunit;
 
 namespace Evdevio.Tests
 {
+    [Collection("ports")]
     public class ProcessUtilTests
     {
         [Fact]
         public void PidFileTellsARunningCopyFromAReusedProcessId()
         {
-            Process self = Process.GetCurrentProcess();
-            ProcessUtil.CreateUiAppPidFile(new PidInfo(self.Id, self.StartTime));
-            PidInfo pidInfo = ProcessUtil.GetUiAppPidFromFile();
+            // A second program runs in its own process (the stand-in server, on a port of its own).
+            string state = Path.GetTempFileName();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "service_state.json"), state, true);
+            Process other = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServiceServer.exe"), "18099 " + state) { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                ProcessUtil.CreateUiAppPidFile(new PidInfo(other.Id, other.StartTime));
+                PidInfo pidInfo = ProcessUtil.GetUiAppPidFromFile();
 
-            Assert.True(ProcessUtil.IsProgramAlreadyRunning(self.ProcessName, pidInfo.ProcessId, pidInfo.StartTime));
-            Assert.False(ProcessUtil.IsProgramAlreadyRunning(self.ProcessName, pidInfo.ProcessId, pidInfo.StartTime.AddMinutes(-5)));
-            Assert.False(ProcessUtil.IsProgramAlreadyRunning("another-program", pidInfo.ProcessId, pidInfo.StartTime));
-            System.IO.File.Delete(ProcessUtil.UiAppPidFileName);
+                Assert.True(ProcessUtil.IsProgramAlreadyRunning("ServiceServer", pidInfo.ProcessId, pidInfo.StartTime));
+                Assert.False(ProcessUtil.IsProgramAlreadyRunning("ServiceServer", pidInfo.ProcessId, pidInfo.StartTime.AddMinutes(-5)));
+                Assert.False(ProcessUtil.IsProgramAlreadyRunning("pelmerel", pidInfo.ProcessId, pidInfo.StartTime));
+                other.Kill();
+                other.WaitForExit();
+                Assert.False(ProcessUtil.IsProgramAlreadyRunning("ServiceServer", pidInfo.ProcessId, pidInfo.StartTime));
+            }
+            finally
+            {
+                if (!other.HasExited) other.Kill();
+                File.Delete(ProcessUtil.UiAppPidFileName);
+                File.Delete(state);
+            }
         }
     }
 }

@@ -139,22 +139,22 @@ namespace Evdevio.Tests
         // ---- 3. the rules the steps rest on ----
 
         [Fact]
-        public void PasswordNeedsEightToTwentyCharactersWithALetterADigitAndASign()
+        public void PasswordNeedsSixToTwentyLettersAndDigitsSignsAllowed()
         {
-            Assert.True(ValidationUtil.IsValidLoginPassword("pharm#2024"));
-            Assert.True(ValidationUtil.IsValidLoginPassword("a1!" + new string('x', 17)));
-            foreach (string bad in new[] { null, "", "ph#2024", "pharm2024", "pharm#abcd", "2024#2024", "a1!" + new string('x', 18), "pharm #2024", "약국#2024ab" })
-                Assert.False(ValidationUtil.IsValidLoginPassword(bad), bad);
-
             // The partner password page: a bad or unconfirmed password is not sent.
             InterimPropertiesHolder holder = new InterimPropertiesHolder { BusinessNo = "1234567890", TempAuthNo = "0212345678" };
             using (Boxes boxes = new Boxes())
             using (Host<UcWizardPasswordSetting> host = new Host<UcWizardPasswordSetting>(new UcWizardPasswordSetting(), holder))
             {
-                host.Type("tbPassword", "pharm2024");
-                Assert.Equal("X", host.Find<Label>("lbValidPassword").Text);
+                foreach (string bad in new[] { "ph#20", "#$%&!?", "pharm 2024", "a1" + new string('x', 19) })
+                {
+                    host.Type("tbPassword", bad);
+                    Assert.Equal("X", host.Find<Label>("lbValidPassword").Text);
+                }
                 host.Click("btnPasswordUpdate");
                 Assert.Contains(Res("MsgContentPasswordIllegal"), boxes.Last);
+                host.Type("tbPassword", "pharm2024");
+                Assert.Equal("√", host.Find<Label>("lbValidPassword").Text);
                 host.Type("tbPassword", "pharm#2024");
                 host.Type("tbPasswordConfirm", "pharm#2025");
                 host.Click("btnPasswordUpdate");
@@ -173,7 +173,7 @@ namespace Evdevio.Tests
             using (UcWizardPbJoin join = new UcWizardPbJoin())
             {
                 join.Ready(new InterimPropertiesHolder { BusinessNo = "1234567890", TempAuthNo = "0212345678" }, new HNServiceSetting());
-                FillJoin(join, "free" + Guid.NewGuid().ToString("N") + "@hn-test.example", "pharm2024");
+                FillJoin(join, "free" + Guid.NewGuid().ToString("N") + "@hn-test.example", "ph#20");
                 Assert.False(join.IsCompleted());
                 Assert.Contains(Res("MsgContentPasswordIllegal"), boxes.Last);
             }
