@@ -1,11 +1,11 @@
 // Stand-in for the partner dispensing software's panel API, whose database (hospital medical
-// type, referral subject, post code) can't be had here. It answers from a tab-separated file
-// <home>/data/norlador_panel.txt with the lines:
+// type, referral subject, post code) can't be had here. It answers from the tab-separated file
+// norlador_panel.txt beside the program (shipped in stubs/Norlador), one line per doctor:
 //   hospitalOrgCode <TAB> hospitalName <TAB> doctorName <TAB> medicalSubject <TAB> medicalCategory <TAB> zipCode
-// A hospital or doctor not in the file is answered with 0 and leaves the zip code as it was.
+// A hospital is found by its code, or by its name when no line has the code. A hospital or doctor
+// not in the file is answered with 0 and leaves the zip code as it was.
 using System;
 using System.IO;
-using Evdevio.Global;
 
 namespace Evdevio.Norlador
 {
@@ -13,12 +13,13 @@ namespace Evdevio.Norlador
     {
         public static string PanelFileName
         {
-            get { return Path.Combine(AppDirectoryManager.Instance.DataDir, "norlador_panel.txt"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "norlador_panel.txt"); }
         }
 
         public static int FindMedicalSubject(string hospitalOrgCode, string hospitalName, string doctorName)
         {
-            string[] row = FindRow(f => f[0] == hospitalOrgCode && f[2] == doctorName);
+            string[] row = FindRow(f => f[0] == hospitalOrgCode && f[2] == doctorName)
+                ?? FindRow(f => f[1] == hospitalName && f[2] == doctorName);
             return row == null ? 0 : int.Parse(row[3]);
         }
 

@@ -474,12 +474,40 @@ namespace Evdevio.Stubs.ServiceServer
                 serviceSupplyOptions = new List<ServiceSupplyOption>()
             }).ToList();
             s.content = active.Any(t => t.StartsWith("HNS")) ? PickContent(p, s, seen) : null;
+            if (re == null) AskChoices(p, s, r);
             r.serviceDay = s.serviceDay;
             r.serviceSequence = s.serviceSequence;
             r.serviceUsageAuthHashKey = s.hashKey;
             r.serviceSupplyInfoList = s.supplies;
             r.supplyContent = s.content;
             return r;
+        }
+
+        // The questions a new request may get: the clinic, when the data file holds more than one clinic of the
+        // prescription's hospital; the content, when more than one content of the catalogue fits its disease code
+        // (the one handed out is then the one chosen with the content request).
+        static void AskChoices(Pharmacy p, Session s, ServiceUsageAuthResponse r)
+        {
+            string hospital = s.prescription == null ? null : s.prescription.hospitalOrgCode;
+            List<ClinicDef> clinics = S.clinics.Where(x => !Blank(hospital) && x.hospitalOrgCode == hospital).OrderBy(x => x.clinicOrder).ToList();
+            if (clinics.Count > 1)
+            {
+                r.clinicConfirmFlag = "Y";
+                r.clinicInfoList = clinics.Select(x => new ClinicItem { clinicSeq = x.clinicSeq, clinicName = x.clinicName, clinicOrder = x.clinicOrder }).ToList();
+                r.pharmGroupItemList = p.pharmGroups.Where(g => clinics.Any(x => x.clinicSeq == g.clinicSeq)).ToList();
+            }
+            string dz = s.prescription == null ? "" : s.prescription.diseaseCode ?? "";
+            List<ContentDef> fitting = S.contents.Where(x => !Blank(x.diseaseCodePrefix) && dz.StartsWith(x.diseaseCodePrefix)).ToList();
+            if (s.content != null && fitting.Count > 1)
+            {
+                r.contentSelectionFlag = "Y";
+                r.contentItemList = fitting.Select(x => new ContentItem
+                {
+                    contentMngtSeq = x.contentMngtSeq, contentIssueNo = x.contentIssueNo, diseaseName = x.diseaseName,
+                    contentTitle = x.contentTitle, contentDesc = x.contentDesc
+                }).ToList();
+                s.content = null;
+            }
         }
 
         // First content not yet given to this customer, preferring one whose disease code prefix fits the prescription.
@@ -501,6 +529,11 @@ namespace Evdevio.Stubs.ServiceServer
                                              && x.serviceSequence == q.serviceSequence && x.hashKey == q.serviceUsageAuthHashKey);
             ServiceSupplyInfo sup = s == null ? null : s.supplies.Find(x => x.serviceType == type);
             if (sup == null) return null;
+            if (!Blank(q.confirmedClinicCode) || q.confirmedGroupSeq > 0)
+            {
+                s.confirmedClinicCode = q.confirmedClinicCode;
+                s.confirmedGroupSeq = q.confirmedGroupSeq;
+            }
             if (q.includingContentFlag == "N") s.content = null;
             else if (q.selectedContentMngtSeq > 0)
             {
@@ -539,6 +572,8 @@ namespace Evdevio.Stubs.ServiceServer
             var h = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>").Append(E(type)).Append("</title></head><body>");
             h.AppendFormat("<h2>{0}</h2><p>$customerName$ 님 $patientBdayNo$ / 처방의 $doctorName$ ({1}) / $pharmacistName$</p>",
                 E(p.pharmName), E(s.prescription == null ? null : s.prescription.hospitalName));
+            ClinicDef clinic = S.clinics.Find(x => x.clinicSeq.ToString() == s.confirmedClinicCode);
+            if (clinic != null) h.AppendFormat("<p>진료과: {0}</p>", E(clinic.clinicName));
             if (type.StartsWith("DTS"))
             {
                 if (type == "DTS_ENVL")

@@ -14,6 +14,7 @@ namespace Evdevio.Stubs.ServiceServer
         public string _about;                                                        // kept so the write-back keeps it
         public List<Pharmacy> pharmacies = new List<Pharmacy>();
         public List<ContentDef> contents = new List<ContentDef>();                   // HNS content catalogue
+        public List<ClinicDef> clinics = new List<ClinicDef>();                      // clinics of the hospitals, asked for when more than one
         public List<DrugTakingGuide> drugs = new List<DrugTakingGuide>();            // drug catalogue, keyed by drugCode
         public List<EnvelopeInfo> envelopeForms = new List<EnvelopeInfo>();          // image URLs relative to /files/
         public List<ClientProgramUpdate> clientPrograms = new List<ClientProgramUpdate>(); // newest versions; file in files/
@@ -45,11 +46,18 @@ namespace Evdevio.Stubs.ServiceServer
         public bool showPharmacistNameFlag;
         public List<DataPcInfo> dataPcs = new List<DataPcInfo>();
         public List<ServiceControlItem> serviceControl = new List<ServiceControlItem>();
+        public List<PharmGroupItem> pharmGroups = new List<PharmGroupItem>();     // the pharmacy's doctor groups, each of a clinic
     }
 
     public class ContentDef : ContentPrividingHistory
     {
         public string diseaseCodePrefix;                          // matched against PrescriptionInfo.diseaseCode
+        public string contentIssueNo, diseaseName;                // shown when the content is to be chosen
+    }
+
+    public class ClinicDef : ClinicItem
+    {
+        public string hospitalOrgCode;                            // matched against PrescriptionInfo.hospitalOrgCode
     }
 
     public class HistoryEntry : ContentPrividingHistory
@@ -62,6 +70,8 @@ namespace Evdevio.Stubs.ServiceServer
     {
         public int serviceId, serviceDay, serviceSequence;
         public string hashKey, uniqueKey, customerKey, authTime;
+        public string confirmedClinicCode;                        // the clinic or doctor group chosen with the content request
+        public int confirmedGroupSeq;
         public PrescriptionInfo prescription;                     // drugs come from here
         public List<ServiceSupplyInfo> supplies = new List<ServiceSupplyInfo>();
         public ContentPrividingHistory content;                   // HNS content handed out, null if none

@@ -155,6 +155,66 @@ namespace Evdevio.Tests
             Assert.Equal((int)ServiceResultCode.DUPL_REQEST_CANCEL, cancelled.reasonCode);
         }
 
+        /// <summary>Chooses in the clinic and the content dialogs the way the pharmacist would, once each opens.</summary>
+        private static System.Threading.Thread AnswerChoiceDialogs(string clinicName, int contentMngtSeq)
+        {
+            System.Threading.Thread answer = new System.Threading.Thread(() =>
+            {
+                foreach (string dialogType in new[] { "ClinicConfirmForm", "ContentSelectionForm" })
+                {
+                    System.Windows.Forms.Form dialog = null;
+                    for (int i = 0; i < 100 && dialog == null; i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == dialogType);
+                    }
+                    if (dialog == null) return;
+                    System.Threading.Thread.Sleep(200);
+                    dialog.Invoke((System.Action)(() =>
+                    {
+                        if (dialogType == "ClinicConfirmForm")
+                        {
+                            System.Windows.Forms.ListBox clinics = (System.Windows.Forms.ListBox)dialog.Controls.Find("listBox_Clinic", true).Single();
+                            clinics.SelectedIndex = clinics.Items.Cast<Evdevio.Message.Service.ClinicItem>().ToList().FindIndex(c => c.clinicName == clinicName);
+                        }
+                        else
+                        {
+                            System.Windows.Forms.DataGridView contents = (System.Windows.Forms.DataGridView)dialog.Controls.Find("dataGridView_Contents", true).Single();
+                            contents.CurrentCell = contents.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                                .Single(r => ((Evdevio.Message.Service.ContentItem)r.DataBoundItem).contentMngtSeq == contentMngtSeq).Cells[2];
+                        }
+                        ((System.Windows.Forms.Button)dialog.Controls.Find("btnConfirm", true).Single()).PerformClick();
+                    }));
+                }
+            });
+            answer.Start();
+            return answer;
+        }
+
+        [Fact]
+        public void TheClinicAndTheContentAreChosenWhenTheServerAsks()
+        {
+            // 한빛병원 has two clinics in the server's data, and two contents fit the disease code E119.
+            HNConfigManager.Instance.GetServiceSetting().AvailableServices = new[] { "DTS_A4", "HNS_A4" };
+            Prescription prescription = NewPrescription("선택환자");
+            prescription.hospitalName = "한빛병원";
+            prescription.hospitalOrganizationCode = "31200022";
+            prescription.doctorName = "정의사";
+            prescription.diseaseCode = "E119";
+
+            System.Threading.Thread answer = AnswerChoiceDialogs("가정의학과", 19283);
+            PharmServiceResult result = Request(prescription);
+            Assert.True(answer.Join(20000));
+
+            Assert.Equal("S", result.serviceResult);
+            Evdevio.Stubs.ServiceServer.Session session = Evdevio.Stubs.ServiceServer.State.Load(TestHome.StandInStateFile).sessions.Last();
+            Assert.Equal("302", session.confirmedClinicCode);
+            Assert.Equal(19283, session.content.contentMngtSeq);
+            // The partner software's panel gave the hospital's post code and the doctor's subject.
+            Assert.Equal("13487", session.prescription.hospitalZipCode);
+            Assert.Equal(1, session.prescription.medicalSubject);
+        }
+
         [Fact]
         public void WithoutTheUiProgramTheFixedFailureIsAnswered()
         {

@@ -46,6 +46,9 @@ namespace Evdevio.Tests
 
         private static bool standInStarted;
 
+        /// <summary>The stand-in's copy of its data file, written back after every request.</summary>
+        public static string StandInStateFile { get; private set; }
+
         /// <summary>
         /// Starts the stand-in service server (stubs/ServiceServer) on 127.0.0.1:18080, the address
         /// the test config names, on a fresh copy of its sample data file.
@@ -62,7 +65,8 @@ namespace Evdevio.Tests
                 Directory.CreateDirectory(Path.Combine(dir, "files"));
                 foreach (string file in Directory.GetFiles(Path.Combine(baseDir, "data", "files")))
                     File.Copy(file, Path.Combine(dir, "files", Path.GetFileName(file)));
-                Thread server = new Thread(() => Evdevio.Stubs.ServiceServer.Program.Main(new[] { "18080", Path.Combine(dir, "service_state.json") }));
+                StandInStateFile = Path.Combine(dir, "service_state.json");
+                Thread server = new Thread(() => Evdevio.Stubs.ServiceServer.Program.Main(new[] { "18080", StandInStateFile }));
                 server.IsBackground = true;
                 server.Start();
                 for (int i = 0; i < 50; i++)

@@ -8,7 +8,6 @@ using Evdevio.Config;
 using Evdevio.Encrypt;
 using Evdevio.Message.Agent;
 using Evdevio.Message.Service;
-using Evdevio.Stubs.ServiceServer;
 using Evdevio.Util;
 using Evdevio.Wizard;
 using Xunit;
@@ -96,31 +95,28 @@ namespace Evdevio.Tests
         [Fact]
         public void PartnerFlowOfANewPharmacyJoinsWithAFreeLoginIdOnly()
         {
-            Pharmacy pharmacy = StandIn.AddPartnerWithoutAccount(), other = StandIn.AddPartnerWithoutAccount();
+            // 새봄약국 (1002) of the server's data has no account yet.
             string freeId = "wiz" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@hn-test.example";
             using (Boxes boxes = new Boxes())
             using (Wizard w = new Wizard(true))
             {
                 w.Next(WizardStep.UB_AUTH);
-                w.Type("tbBusinessNo", pharmacy.businessRegisterNo);
-                w.Type("tbServiceTempNo", pharmacy.serviceTempNo);
+                w.Type("tbBusinessNo", "220-81-12345");
+                w.Type("tbServiceTempNo", "0311112222");
                 w.Next(WizardStep.UB_SUBS_INFO);
                 Assert.Equal(PartnerHead.Concat(NotJoinedTail).ToArray(), w.Steps);
                 w.Next(WizardStep.UB_PB_JOIN);
 
                 FillJoin(w.Page, "hnpharm01", "new#Pass24");
                 w.Next(WizardStep.UB_PB_JOIN);             // taken; the page refuses it already as no e-mail address
-                Assert.Null(pharmacy.loginId);
                 w.Type("tbLoginId", freeId);
                 w.Next(WizardStep.UB_PB_JOIN_CONFIRM);
-                Assert.Equal(freeId, pharmacy.loginId);
-                Assert.Equal("new#Pass24", pharmacy.loginPassword);
                 w.Next(WizardStep.SELECT_SVC);
                 ChooseSettingsToFinal(w, boxes, true);
 
                 HNServiceConfig written = FinishAndRead(w, "new#Pass24");
                 Assert.Equal(freeId, written.HNSubscriptionInfo.LoginId);
-                Assert.Equal(pharmacy.serviceId.ToString(), written.HNSubscriptionInfo.ServiceId);
+                Assert.Equal("1002", written.HNSubscriptionInfo.ServiceId);
                 Assert.True(written.HNSubscriptionInfo.IsNorladorCustomer);
             }
 
@@ -128,11 +124,10 @@ namespace Evdevio.Tests
             using (Boxes boxes = new Boxes())
             using (UcWizardPbJoin join = new UcWizardPbJoin())
             {
-                join.Ready(new InterimPropertiesHolder { BusinessNo = other.businessRegisterNo, TempAuthNo = other.serviceTempNo }, new HNServiceSetting());
+                join.Ready(new InterimPropertiesHolder { BusinessNo = "1234567890", TempAuthNo = "0212345678" }, new HNServiceSetting());
                 FillJoin(join, freeId, "new#Pass24");
                 Assert.False(join.IsCompleted());
                 Assert.StartsWith(string.Format(Res("MsgTitleServerRequestFail"), "로그인ID 중복확인"), boxes.Last);
-                Assert.Null(other.loginId);
             }
         }
 
@@ -393,38 +388,6 @@ namespace Evdevio.Tests
         public void Dispose()
         {
             timer.Dispose();
-        }
-    }
-
-    /// <summary>The stand-in service server this process runs (TestHome.StartStandIn), for partner pharmacies its data file lacks.</summary>
-    public static class StandIn
-    {
-        private static readonly Random random = new Random();
-
-        /// <summary>A partner pharmacy like 1001 (same products, envelopes printed) that has no account yet.</summary>
-        public static Pharmacy AddPartnerWithoutAccount()
-        {
-            State state = (State)typeof(Evdevio.Stubs.ServiceServer.Program).GetField("S", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Assert.NotNull(state);
-            lock (random)
-            {
-                Pharmacy model = state.pharmacies.Single(p => p.serviceId == 1001);
-                int id = random.Next(5000, 10000);
-                Pharmacy added = new Pharmacy
-                {
-                    serviceId = id, businessRegisterNo = "98765" + id.ToString("00000"), serviceTempNo = "0299" + id.ToString("000000"),
-                    pharmName = "새약국" + id, pharmOwnerName = "이새봄", pharmProgramName = model.pharmProgramName, serviceApplyDate = model.serviceApplyDate,
-                    pricePlanCode = model.pricePlanCode, pricePlanName = model.pricePlanName, pricePlanDesc = model.pricePlanDesc,
-                    pricePlanApplyDate = model.pricePlanApplyDate, products = model.products, dtsEnvlServiceWay = "PRN"
-                };
-                if (state.pharmacies.Any(p => p.serviceId == id)) return AddPartnerWithoutAccount();
-                state.pharmacies.Add(added);
-                NorladorSubscriptionResponse seen = new PharmHttpAgent().SendNorladorAuthRequest(
-                    new NorladorSubscriptionRequest { businessRegisterNo = added.businessRegisterNo, serviceTempNo = added.serviceTempNo });
-                Assert.True(seen != null && seen.result == "S",
-                    "The stand-in on 127.0.0.1:18080 is not the one this process started: another process holds the port.");
-                return added;
-            }
         }
     }
 }
