@@ -47,7 +47,7 @@ namespace Evdevio.Wizard
             SuspendLayout();
             rtbWizardGuide = WizardPageUtil.AddGuide(this,
                 "헬스네비 서비스에 사용할 로그인ID(이메일)와 암호를 입력하고 [회원가입]을 누르세요.\n" +
-                "암호는 영문, 숫자, 특수문자를 포함한 8~20자리로 입력하세요.");
+                Resources.MsgContentPasswordIllegal);
             WizardPageUtil.AddLabel(this, "로그인ID(이메일)", 20, 69);
             tbLoginId = WizardPageUtil.AddTextBox(this, "tbLoginId", 180, 65, 220);
             btnCheckId = WizardPageUtil.AddButton(this, "중복확인", 410, 62, 90, (s, e) => CheckLoginId());
