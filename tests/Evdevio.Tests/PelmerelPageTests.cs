@@ -289,6 +289,37 @@ namespace Evdevio.Tests
         }
 
         [Fact]
+        public void ThePageSetupTabShowsTheMarginsAndStoresAChange()
+        {
+            // The page setup as the wizard's final step leaves it.
+            using (Microsoft.Win32.RegistryKey setup = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\PageSetup"))
+            {
+                setup.SetValue("margin_left", "0.166535");
+                setup.SetValue("Print_Background", "yes");
+            }
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                UcServiceSetting page = ui.ShowPage<UcServiceSetting>("서비스환경설정");
+                Find<TabControl>(page, "tabServiceSetting").SelectedTab = Find<TabPage>(page, "tabPagePrintLayout");
+                Pump(50);
+                Assert.Equal("4.23", Find<TextBox>(page, "tbA4LeftMargin").Text);
+                Assert.False(Find<CheckBox>(page, "cbPrintBackground").Checked);
+
+                Find<TextBox>(page, "tbA4LeftMargin").Text = "10";
+                Find<Button>(page, "btnA4MarginSetting").PerformClick();
+                Find<CheckBox>(page, "cbPrintBackground").Checked = true;
+                Assert.Equal(new[] { "서비스 설정 저장" }, ui.Driver.MessageBoxes);
+            }
+
+            using (Microsoft.Win32.RegistryKey stored = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup"))
+            {
+                Assert.Equal("0.393701", stored.GetValue("margin_left"));
+                Assert.Equal("no", stored.GetValue("Print_Background"));
+            }
+        }
+
+        [Fact]
         public void TheDataPcStatusFromTheMonitorIsShownInBothWindows()
         {
             using (PelmerelUi ui = new PelmerelUi())

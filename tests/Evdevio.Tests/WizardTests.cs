@@ -41,6 +41,7 @@ namespace Evdevio.Tests
         [Fact]
         public void PharmacyFlowFromAuthToFinalWritesAReadyConfig()
         {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\Internet Explorer\PageSetup", false);
             using (Boxes boxes = new Boxes())
             using (Wizard w = new Wizard(false))
             {
@@ -59,6 +60,12 @@ namespace Evdevio.Tests
                 Assert.Equal("hnpharm01", written.HNSubscriptionInfo.LoginId);
                 Assert.Equal("1001", written.HNSubscriptionInfo.ServiceId);
                 Assert.False(written.HNSubscriptionInfo.IsNorladorCustomer);
+                // The page setup for printing: B5 takes the A4 margins (4.23 mm), without header.
+                using (Microsoft.Win32.RegistryKey setup = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup"))
+                {
+                    Assert.Equal("0.166535", setup.GetValue("margin_left"));
+                    Assert.Equal("", setup.GetValue("header"));
+                }
             }
         }
 
