@@ -202,6 +202,10 @@ namespace Evdevio.Tests
             prescription.doctorName = "정의사";
             prescription.diseaseCode = "E119";
 
+            // The A4 guide is printed through a WebBrowser, which Mono can't render: its print thread
+            // would spin on a message loop beside the tests' windows. The printer is kept busy for
+            // the rest of the run, so that thread waits instead (the answer does not wait for it).
+            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne();
             System.Threading.Thread answer = AnswerChoiceDialogs("가정의학과", 19283);
             PharmServiceResult result = Request(prescription);
             Assert.True(answer.Join(20000));

@@ -294,7 +294,8 @@ namespace Evdevio.Tests
             // The page setup as the wizard's final step leaves it.
             using (Microsoft.Win32.RegistryKey setup = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\PageSetup"))
             {
-                setup.SetValue("margin_left", "0.166535");
+                foreach (string margin in new[] { "margin_left", "margin_right", "margin_top", "margin_bottom" })
+                    setup.SetValue(margin, "0.166535");
                 setup.SetValue("Print_Background", "yes");
             }
 
