@@ -90,11 +90,11 @@ namespace Evdevio.Wizard {
                 else if (e.InnerException is TaskCanceledException)
                     ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnDelayError, Properties.Resources.MsgServerConnDelayError, null);
                 else
-                    ShowErrorMessageAndFocus(Properties.Resources.MsgServerConnUnknownError, Properties.Resources.MsgTitleServerConnError, null);
+                    ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnError, Properties.Resources.MsgServerConnUnknownError, null);
             }
             catch
             {
-                ShowErrorMessageAndFocus(Properties.Resources.MsgServerConnUnknownError, Properties.Resources.MsgTitleServerConnError, null);
+                ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnError, Properties.Resources.MsgServerConnUnknownError, null);
             }
         }
 
@@ -211,11 +211,11 @@ namespace Evdevio.Wizard {
                 else if (ex.InnerException is TaskCanceledException)
                     ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnDelayError, Properties.Resources.MsgServerConnDelayError, null);
                 else
-                    ShowErrorMessageAndFocus(Properties.Resources.MsgServerConnUnknownError, Properties.Resources.MsgTitleServerConnError, null);
+                    ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnError, Properties.Resources.MsgServerConnUnknownError, null);
             }
             catch
             {
-                ShowErrorMessageAndFocus(Properties.Resources.MsgServerConnUnknownError, Properties.Resources.MsgTitleServerConnError, null);
+                ShowErrorMessageAndFocus(Properties.Resources.MsgTitleServerConnError, Properties.Resources.MsgServerConnUnknownError, null);
             }
         }
     }
