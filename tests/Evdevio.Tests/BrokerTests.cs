@@ -116,23 +116,31 @@ namespace Evdevio.Tests
             }
         }
 
+        /// <summary>
+        /// Waits up to ten seconds for a dialog to open, then answers it on its own thread the way the
+        /// pharmacist would. False when no such dialog opened.
+        /// </summary>
+        private static bool AnswerWhenOpen(System.Func<System.Windows.Forms.Form, bool> match, System.Action<System.Windows.Forms.Form> answer)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(match);
+                if (dialog != null)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    dialog.Invoke((System.Action)(() => answer(dialog)));
+                    return true;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+            return false;
+        }
+
         /// <summary>Answers the duplicate-request dialog the way the pharmacist would, once it opens.</summary>
         private static System.Threading.Thread AnswerDuplicateDialog(bool confirm)
         {
-            System.Threading.Thread answer = new System.Threading.Thread(() =>
-            {
-                for (int i = 0; i < 100; i++)
-                {
-                    System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.OfType<Evdevio.Ui.Opener.SupplyServiceConfirmForm>().FirstOrDefault();
-                    if (dialog != null)
-                    {
-                        System.Threading.Thread.Sleep(200);
-                        dialog.Invoke((System.Action)(() => ((System.Windows.Forms.Button)(confirm ? dialog.AcceptButton : dialog.CancelButton)).PerformClick()));
-                        return;
-                    }
-                    System.Threading.Thread.Sleep(100);
-                }
-            });
+            System.Threading.Thread answer = new System.Threading.Thread(() => AnswerWhenOpen(f => f is Evdevio.Ui.Opener.SupplyServiceConfirmForm,
+                dialog => ((System.Windows.Forms.Button)(confirm ? dialog.AcceptButton : dialog.CancelButton)).PerformClick()));
             answer.Start();
             return answer;
         }
@@ -160,32 +168,20 @@ namespace Evdevio.Tests
         {
             System.Threading.Thread answer = new System.Threading.Thread(() =>
             {
-                foreach (string dialogType in new[] { "ClinicConfirmForm", "ContentSelectionForm" })
+                bool clinicChosen = AnswerWhenOpen(f => f.GetType().Name == "ClinicConfirmForm", dialog =>
                 {
-                    System.Windows.Forms.Form dialog = null;
-                    for (int i = 0; i < 100 && dialog == null; i++)
-                    {
-                        System.Threading.Thread.Sleep(100);
-                        dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == dialogType);
-                    }
-                    if (dialog == null) return;
-                    System.Threading.Thread.Sleep(200);
-                    dialog.Invoke((System.Action)(() =>
-                    {
-                        if (dialogType == "ClinicConfirmForm")
-                        {
-                            System.Windows.Forms.ListBox clinics = (System.Windows.Forms.ListBox)dialog.Controls.Find("listBox_Clinic", true).Single();
-                            clinics.SelectedIndex = clinics.Items.Cast<Evdevio.Message.Service.ClinicItem>().ToList().FindIndex(c => c.clinicName == clinicName);
-                        }
-                        else
-                        {
-                            System.Windows.Forms.DataGridView contents = (System.Windows.Forms.DataGridView)dialog.Controls.Find("dataGridView_Contents", true).Single();
-                            contents.CurrentCell = contents.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
-                                .Single(r => ((Evdevio.Message.Service.ContentItem)r.DataBoundItem).contentMngtSeq == contentMngtSeq).Cells[2];
-                        }
-                        ((System.Windows.Forms.Button)dialog.Controls.Find("btnConfirm", true).Single()).PerformClick();
-                    }));
-                }
+                    System.Windows.Forms.ListBox clinics = (System.Windows.Forms.ListBox)dialog.Controls.Find("listBox_Clinic", true).Single();
+                    clinics.SelectedIndex = clinics.Items.Cast<Evdevio.Message.Service.ClinicItem>().ToList().FindIndex(c => c.clinicName == clinicName);
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnConfirm", true).Single()).PerformClick();
+                });
+                if (!clinicChosen) return;
+                AnswerWhenOpen(f => f.GetType().Name == "ContentSelectionForm", dialog =>
+                {
+                    System.Windows.Forms.DataGridView contents = (System.Windows.Forms.DataGridView)dialog.Controls.Find("dataGridView_Contents", true).Single();
+                    contents.CurrentCell = contents.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                        .Single(r => ((Evdevio.Message.Service.ContentItem)r.DataBoundItem).contentMngtSeq == contentMngtSeq).Cells[2];
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnConfirm", true).Single()).PerformClick();
+                });
             });
             answer.Start();
             return answer;
