@@ -192,7 +192,7 @@ namespace Evdevio.Tests
         {
             // 한빛병원 has two clinics in the server's data, and two contents fit the disease code E119.
             HNConfigManager.Instance.GetServiceSetting().AvailableServices = new[] { "DTS_A4", "HNS_A4" };
-            Prescription prescription = NewPrescription("선택환자");
+            Prescription prescription = NewPrescription("김영희");
             prescription.hospitalName = "한빛병원";
             prescription.hospitalOrganizationCode = "31200022";
             prescription.doctorName = "정의사";
