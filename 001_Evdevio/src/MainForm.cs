@@ -646,7 +646,7 @@ namespace Evdevio
                 }
                 if (InvokeRequired)
                 {
-                    BeginInvoke(new Action<string[]>(ApplyHoldingServices), (string[])e.Result);
+                    BeginInvoke(new Action<string[]>(ApplyHoldingServices), new object[] { e.Result });
                 }
                 else
                 {

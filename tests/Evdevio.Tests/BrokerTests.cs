@@ -30,7 +30,7 @@ namespace Evdevio.Tests
             setting.ServiceLimitUnnotice = true;
         }
 
-        private static Prescription NewPrescription(string patientName)
+        internal static Prescription NewPrescription(string patientName)
         {
             return new Prescription
             {
@@ -46,7 +46,7 @@ namespace Evdevio.Tests
             new PrescriptionDrug { drugCode = "649001351", drugName = "삐아제정", drugTakingDays = 10, drugTakingCountAday = 3, drugTakingAmount = 1 }
         };
 
-        private static PharmServiceResult Request(Prescription prescription)
+        internal static PharmServiceResult Request(Prescription prescription)
         {
             string answer = new EvdevioSvcBroker().RequestEvdevioService("1001", "pharm#2024", json.Serialize(prescription), json.Serialize(drugs));
             return json.Deserialize<PharmServiceResult>(answer);
@@ -201,7 +201,7 @@ namespace Evdevio.Tests
             // The A4 guide is printed through a WebBrowser, which Mono can't render: its print thread
             // would spin on a message loop beside the tests' windows. The printer is kept busy for
             // the rest of the run, so that thread waits instead (the answer does not wait for it).
-            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne();
+            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne(0);
             System.Threading.Thread answer = AnswerChoiceDialogs("가정의학과", 19283);
             PharmServiceResult result = Request(prescription);
             Assert.True(answer.Join(20000));

@@ -83,6 +83,73 @@ namespace Evdevio.Tests
         }
 
         [Fact]
+        public void AStoredServiceIsReprintedAndAFailureShowsTheServersReason()
+        {
+            string name = PelHome.Unique("재출력");
+            // The A4 outputs are printed through a WebBrowser, which Mono can't render: the printer
+            // is kept busy for the rest of the run (as in the choice test), so their threads wait.
+            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne(0);
+
+            using (PelmerelUi ui = new PelmerelUi())
+            {
+                HNServiceSetting setting = HNConfigManager.Instance.GetServiceSetting();
+                setting.AvailableServices = new[] { "DTS_A4" };
+                Assert.Equal("S", BrokerTests.Request(BrokerTests.NewPrescription(name)).serviceResult);
+
+                UcServicePresent page = ui.ShowPage<UcServicePresent>("서비스제공현황");
+                DataGridView grid = Find<DataGridView>(page, "dgvServicePresent");
+                PumpUntil(() => Rows<ServicePresentRecord>(grid).Any(r => r.CustomerName == name));
+
+                List<PharmServiceResult> results = new List<PharmServiceResult>();
+                ui.Driver.On<FrmReprinting>(dialog =>
+                {
+                    ButtonByText(dialog, "재출력").PerformClick();
+                    results.Add(dialog.PharmServiceResult);
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+                Select(grid, Rows<ServicePresentRecord>(grid).FindIndex(r => r.CustomerName == name));
+                Find<Button>(page, "btnReprint").PerformClick();
+
+                // B5 paper: the pharmacy's plan holds A4 products only, so the server refuses.
+                setting.PrintPaperSize = "B5";
+                setting.AvailableServices = new[] { "DTS_B5" };
+                Find<Button>(page, "btnReprint").PerformClick();
+
+                Assert.Equal(new[] { "재출력 완료", "재출력 실패" }, ui.Driver.MessageBoxes);
+                Assert.Equal("S", results[0].serviceResult);
+                Assert.Equal("none of the requested services is in the price plan", results[1].reasonDescription);
+            }
+        }
+
+        [Fact]
+        public void AServiceStoppedOnTheServerIsShownAsHeldAndStored()
+        {
+            // The server's service control, as its operator stops a service of the pharmacy's plan.
+            System.Action<string> control = operation => Assert.Equal("00", new PharmHttpAgent().SendServiceControlRequest(new ServiceControlRequest
+            {
+                serviceId = 1001, servicePassword = PelHome.Password,
+                serviceControlItemList = new List<ServiceControlItem> { new ServiceControlItem { serviceType = "HNS_A4", operation = operation } }
+            }).serviceControlItemList.Single().handleResultCode);
+            control("STOP");
+            try
+            {
+                using (PelmerelUi ui = new PelmerelUi())
+                {
+                    Label barTitle = All(ui.Bar).OfType<Label>().Single(l => l.Text.StartsWith("헬스네비") || l.Text == "서비스 일시정지 중");
+                    PumpUntil(() => barTitle.Text == "서비스 일시정지 중");
+                    Assert.Contains(ui.Main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text == "일시정지: 헬스네비 컨텐츠 서비스");
+                    Assert.Equal(new[] { "HNS_A4" }, HNConfigManager.Instance.GetServiceSetting().LatestHoldingServices);
+                    // This PC is the main data PC: it tells the pharmacy's PCs, itself included.
+                    PumpUntil(() => All(ui.Bar).OfType<Label>().Any(l => l.Text == "[헬스네비 서비스 일시정지]다음 서비스가 일시정지 되었습니다: 헬스네비 컨텐츠 서비스"));
+                }
+            }
+            finally
+            {
+                control("RELEASE");
+            }
+        }
+
+        [Fact]
         public void APatientRestrictionIsSavedThroughTheSettingDialog()
         {
             string name = PelHome.Unique("환자");
