@@ -135,8 +135,7 @@ namespace Evdevio.Tests
             {
                 using (PelmerelUi ui = new PelmerelUi())
                 {
-                    Label barTitle = All(ui.Bar).OfType<Label>().Single(l => l.Text.StartsWith("헬스네비") || l.Text == "서비스 일시정지 중");
-                    PumpUntil(() => barTitle.Text == "서비스 일시정지 중");
+                    PumpUntil(() => All(ui.Bar).OfType<Label>().Any(l => l.Text == "서비스 일시정지 중"));
                     Assert.Contains(ui.Main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text == "일시정지: 헬스네비 컨텐츠 서비스");
                     Assert.Equal(new[] { "HNS_A4" }, HNConfigManager.Instance.GetServiceSetting().LatestHoldingServices);
                     // This PC is the main data PC: it tells the pharmacy's PCs, itself included.
