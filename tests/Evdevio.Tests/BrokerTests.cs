@@ -192,27 +192,40 @@ namespace Evdevio.Tests
         {
             // 한빛병원 has two clinics in the server's data, and two contents fit the disease code E119.
             HNConfigManager.Instance.GetServiceSetting().AvailableServices = new[] { "DTS_A4", "HNS_A4" };
-            Prescription prescription = NewPrescription("김영희");
-            prescription.hospitalName = "한빛병원";
-            prescription.hospitalOrganizationCode = "31200022";
-            prescription.doctorName = "정의사";
-            prescription.diseaseCode = "E119";
 
             // The A4 guide is printed through a WebBrowser, which Mono can't render: its print thread
             // would spin on a message loop beside the tests' windows. The printer is kept busy for
             // the rest of the run, so that thread waits instead (the answer does not wait for it).
             new System.Threading.Semaphore(1, 1, "printerLock").WaitOne(0);
-            System.Threading.Thread answer = AnswerChoiceDialogs("가정의학과", 19283);
-            PharmServiceResult result = Request(prescription);
-            Assert.True(answer.Join(20000));
+            // Two requests in a row, each with both dialogs: every choice of a session must open.
+            foreach (var choice in new[] { new { patient = "김영희", clinic = "가정의학과", code = "302", content = 19283 },
+                                           new { patient = "정수빈", clinic = "내과", code = "301", content = 19281 } })
+            {
+                Prescription prescription = NewPrescription(choice.patient);
+                prescription.receiptNo = "R-" + choice.patient;
+                prescription.hospitalName = "한빛병원";
+                prescription.hospitalOrganizationCode = "31200022";
+                prescription.doctorName = "정의사";
+                prescription.diseaseCode = "E119";
 
-            Assert.Equal("S", result.serviceResult);
-            Evdevio.Stubs.ServiceServer.Session session = Evdevio.Stubs.ServiceServer.State.Load(TestHome.StandInStateFile).sessions.Last();
-            Assert.Equal("302", session.confirmedClinicCode);
-            Assert.Equal(19283, session.content.contentMngtSeq);
-            // The partner software's panel gave the hospital's post code and the doctor's subject.
-            Assert.Equal("13487", session.prescription.hospitalZipCode);
-            Assert.Equal(1, session.prescription.medicalSubject);
+                System.Threading.Thread answer = AnswerChoiceDialogs(choice.clinic, choice.content);
+                // Without an open dialog the request would wait for ever: the answer gets a minute.
+                System.Threading.Tasks.Task<PharmServiceResult> request = System.Threading.Tasks.Task.Run(() => Request(prescription));
+                Assert.True(request.Wait(60000), choice.patient + ": no answer");
+                Assert.True(answer.Join(20000));
+                PharmServiceResult result = request.Result;
+
+                Assert.Equal("S", result.serviceResult);
+                Evdevio.Stubs.ServiceServer.State state = Evdevio.Stubs.ServiceServer.State.Load(TestHome.StandInStateFile);
+                Evdevio.Stubs.ServiceServer.Session session = state.sessions.Last();
+                Assert.Equal(prescription.receiptNo, session.prescription.receiptNo);
+                Assert.Equal(choice.code, session.confirmedClinicCode);
+                Assert.Equal(choice.content, session.content.contentMngtSeq);
+                Assert.Contains(state.contentHistory, h => h.customerKey == session.customerKey && h.contentMngtSeq == choice.content);
+                // The partner software's panel gave the hospital's post code and the doctor's subject.
+                Assert.Equal("13487", session.prescription.hospitalZipCode);
+                Assert.Equal(1, session.prescription.medicalSubject);
+            }
         }
 
         [Fact]

@@ -50,6 +50,7 @@ namespace Evdevio.Ui {
 			this.rtb_Inform.Size = new System.Drawing.Size(377, 43);
 			this.rtb_Inform.TabIndex = 1;
 			this.rtb_Inform.Text = "";
+			this.rtb_Inform.WordWrap = false;
 			// 
 			// btnConfirm
 			// 
