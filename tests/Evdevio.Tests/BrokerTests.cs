@@ -193,10 +193,7 @@ namespace Evdevio.Tests
             // 한빛병원 has two clinics in the server's data, and two contents fit the disease code E119.
             HNConfigManager.Instance.GetServiceSetting().AvailableServices = new[] { "DTS_A4", "HNS_A4" };
 
-            // The A4 guide is printed through a WebBrowser, which Mono can't render: its print thread
-            // would spin on a message loop beside the tests' windows. The printer is kept busy for
-            // the rest of the run, so that thread waits instead (the answer does not wait for it).
-            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne(0);
+            TestHome.KeepPrinterBusy();
             // Two requests in a row, each with both dialogs: every choice of a session must open.
             foreach (var choice in new[] { new { patient = "김영희", clinic = "가정의학과", code = "302", content = 19283 },
                                            new { patient = "정수빈", clinic = "내과", code = "301", content = 19281 } })

@@ -86,9 +86,7 @@ namespace Evdevio.Tests
         public void AStoredServiceIsReprintedAndAFailureShowsTheServersReason()
         {
             string name = PelHome.Unique("재출력");
-            // The A4 outputs are printed through a WebBrowser, which Mono can't render: the printer
-            // is kept busy for the rest of the run (as in the choice test), so their threads wait.
-            new System.Threading.Semaphore(1, 1, "printerLock").WaitOne(0);
+            TestHome.KeepPrinterBusy();
 
             using (PelmerelUi ui = new PelmerelUi())
             {

@@ -78,6 +78,16 @@ namespace Evdevio.Tests
             }
         }
 
+        /// <summary>
+        /// Keeps the printer busy for the rest of the run. The A4 guides are printed through a
+        /// WebBrowser, which Mono can't render: a print thread would spin on a message loop beside the
+        /// tests' windows, so it waits for the printer instead (the answer does not wait for it).
+        /// </summary>
+        public static void KeepPrinterBusy()
+        {
+            new Semaphore(1, 1, "printerLock").WaitOne(0);
+        }
+
         private static Evdevio.Proxy.Server.ServiceProxyServer proxy;
 
         /// <summary>Starts pelmerel's proxy (TCP 10554) for the whole run, as PharmServiceUiContext does.</summary>
