@@ -208,14 +208,14 @@ namespace Evdevio.Tests
                 System.Threading.Thread answer = AnswerChoiceDialogs(choice.clinic, choice.content);
                 // Without an open dialog the request would wait for ever: the answer gets a minute.
                 // The dispensing software asks from its own process, so the request runs on a thread of
-                // its own: under Mono a socket connect completes on a thread-pool thread, and with one
-                // more pool thread held here the data client's connect to the data PC could find none
-                // within its 1 s.
-                PharmServiceResult result = null;
-                System.Threading.Thread request = new System.Threading.Thread(() => result = Request(prescription)) { IsBackground = true };
-                request.Start();
-                Assert.True(request.Join(60000), choice.patient + ": no answer");
+                // its own (LongRunning), not the pool's: under Mono a socket connect completes on a
+                // thread-pool thread, and with one more pool thread held here the data client's connect
+                // to the data PC could find none within its 1 s.
+                System.Threading.Tasks.Task<PharmServiceResult> request = System.Threading.Tasks.Task.Factory.StartNew(
+                    () => Request(prescription), System.Threading.Tasks.TaskCreationOptions.LongRunning);
+                Assert.True(request.Wait(60000), choice.patient + ": no answer");
                 Assert.True(answer.Join(20000));
+                PharmServiceResult result = request.Result;
 
                 Assert.Equal("S", result.serviceResult);
                 Evdevio.Stubs.ServiceServer.State state = Evdevio.Stubs.ServiceServer.State.Load(TestHome.StandInStateFile);
