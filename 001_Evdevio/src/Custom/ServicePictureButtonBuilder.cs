@@ -82,6 +82,8 @@ namespace Evdevio.Custom
 
 
 
+            Array.Resize(ref buttons, svcCount);
+
             // The gaps are equal, including before the first button and after the last. For
             // example, width 300 with 3 buttons gives (300-195)/4 = 26, so buttons sit at X 26,
             // 117 and 208.
