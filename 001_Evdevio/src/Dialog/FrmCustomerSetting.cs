@@ -77,6 +77,10 @@ namespace Evdevio.Dialog
 			StringBuilder allowedServiceNames = new StringBuilder();
 			StringBuilder restrictedServices = new StringBuilder();
 			ServicePictureButton[] servicePictureButtons = this.servicePictureButtons;
+			if (servicePictureButtons == null)
+			{
+				return;
+			}
 			for (int i = 0; i < servicePictureButtons.Length; i++)
 			{
 				ServicePictureButton button = servicePictureButtons[i];
