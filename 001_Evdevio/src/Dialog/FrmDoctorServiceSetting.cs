@@ -110,6 +110,8 @@ namespace Evdevio.Dialog
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // Without toggle buttons there is nothing to save.
+            if (servicePictureButtons == null) return;
             StringBuilder sbNoticeContents = new StringBuilder();
             StringBuilder sbRestrictedServices = new StringBuilder();
 
