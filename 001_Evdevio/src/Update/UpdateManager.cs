@@ -64,6 +64,7 @@ namespace Evdevio.Update
             if (e.Error != null)
             {
                 _logger.Error(e.Error, "소프트웨어 업데이트 확인중 에러 발생");
+                return;
             }
             if (e.Cancelled)
             {
