@@ -52,9 +52,16 @@ namespace Evdevio.View
         {
             // The envelope print way must be known before displayView runs. fillServiceSetting and
             // the envelope checkbox handler compare it with "PRN".
-            if (string.IsNullOrEmpty(HNConfigManager.Instance.GetSubscriptionInfo().DtsEnvlServiceWay))
+            if (HNConfigManager.Instance.GetSubscriptionInfo() != null && string.IsNullOrEmpty(HNConfigManager.Instance.GetSubscriptionInfo().DtsEnvlServiceWay))
             {
-                getDtsEnvlPrintWayFromServer();
+                try
+                {
+                    getDtsEnvlPrintWayFromServer();
+                }
+                catch (System.Exception ex)
+                {
+                    _logger.Error(ex, "[Method]InitializeView - getDtsEnvlPrintWayFromServer Exception ");
+                }
             }
 
             displayView();
@@ -191,7 +198,9 @@ namespace Evdevio.View
             if (isDtsEnvlCode != null)
             {
                 servicePictureBoxs[idxForNew] = makePictureBox(grpBoxProvidngServices, isDtsEnvlCode);
+                idxForNew++;
             }
+            Array.Resize(ref servicePictureBoxs, idxForNew);
 
             arrangePictureBoxes(grpBoxProvidngServices, servicePictureBoxs);
         }
@@ -701,10 +710,11 @@ namespace Evdevio.View
             serviceSetting.ServiceRecordStoreDays = ((HistoryDaysComboItem)cmbHistoryStoringDays.SelectedItem).value;
 
             // 서비스 설정 옵션에서 변경될 수 있는 Set
-            var currentConfig = HNConfigManager.Instance.GetServiceSetting();
-            // These three options are saved directly by their own handlers on the other tab. They
+            var currentConfig = HNConfigManager.Instance.GetServiceSetting() ?? new HNServiceSetting();
+            // These options are saved directly by their own handlers on the other tab. They
             // are copied from the stored setting so this save keeps them.
             serviceSetting.ServiceLimitUnnotice = currentConfig.ServiceLimitUnnotice;
+            serviceSetting.EPharmProgUseFlag = currentConfig.EPharmProgUseFlag;
             serviceSetting.DtsEnvlImagePrinting = currentConfig.DtsEnvlImagePrinting;
             serviceSetting.DtsEnvlVerticalPrint = currentConfig.DtsEnvlVerticalPrint;
 
@@ -718,7 +728,7 @@ namespace Evdevio.View
             // When the stored data PC has a hash key, a change is detected by key. Every entry
             // from this PC carries the same key, so switching between its own addresses does not
             // count as a change.
-            if (currentConfig.MainDataPc.PcHashKey != null && !pcInfoSelected.PcHashKey.Equals(currentConfig.MainDataPc.PcHashKey))
+            if (currentConfig.MainDataPc == null || (currentConfig.MainDataPc.PcHashKey != null && !pcInfoSelected.PcHashKey.Equals(currentConfig.MainDataPc.PcHashKey)))
             {
                 // PC HashKey가 저장되어 있으면 변경 체크는 HashKey로 함
                 isMainDataPcChanged = true;
@@ -1042,6 +1052,10 @@ namespace Evdevio.View
             bool bWritable = false;
 
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\PageSetup", bWritable);
+            if (key == null)
+            {
+                return;
+            }
             string[] valueNames = key.GetValueNames();
             foreach (string valueName in valueNames)
             {
@@ -1336,6 +1350,10 @@ namespace Evdevio.View
         {
             CheckBox cb = (CheckBox)sender;
             HNServiceSetting currentSetting = HNConfigManager.Instance.GetServiceSetting();
+            if (currentSetting == null)
+            {
+                return;
+            }
             currentSetting.ServiceLimitUnnotice = cb.Checked;
 
             HNConfigManager.Instance.UpdateServiceSetting(currentSetting);
