@@ -81,6 +81,11 @@ namespace Evdevio.Worker
         private System.Timers.Timer _timer;
 
         /// <summary>
+        /// 타이머 핸들러 실행 중 여부 (0: 대기, 1: 실행 중)
+        /// </summary>
+        private int _isChecking = 0;
+
+        /// <summary>
         /// Data PC의 상태가 변경되는 경우 핸들러로 전달하기 위한 델리게이드
         /// </summary>
         public DataPcStatusChange DataPcStatusChangeDelegate { get; set; }
@@ -123,16 +128,28 @@ namespace Evdevio.Worker
         /// <param name="e"></param>
         void netStatusCheckTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            interval++;
-
-            // With the counter starting at 50, the first check comes after about 11 ticks (51 to
-            // 61). Later checks come every 61 ticks, since the counter resets to 0 and must exceed
-            // 60.
-            if (interval > PING_CHECK_INTERVAL)
+            if (System.Threading.Interlocked.CompareExchange(ref _isChecking, 1, 0) != 0)
             {
-                checkDataPcAlive();
+                return;
+            }
 
-                interval = 0;
+            try
+            {
+                interval++;
+
+                // With the counter starting at 50, the first check comes after about 11 ticks (51 to
+                // 61). Later checks come every 61 ticks, since the counter resets to 0 and must exceed
+                // 60.
+                if (interval > PING_CHECK_INTERVAL)
+                {
+                    checkDataPcAlive();
+
+                    interval = 0;
+                }
+            }
+            finally
+            {
+                System.Threading.Interlocked.Exchange(ref _isChecking, 0);
             }
         }
 
@@ -164,8 +181,8 @@ namespace Evdevio.Worker
             }
 
             // Only the main status is ever set on these objects, and the comparison uses
-            // DataPcStatus.Equals, which this class does not override.
-            if (!this._datePcStatus.Equals(dataPcStatus))
+            // the main status only.
+            if (this._datePcStatus.MainDataPcStatus != dataPcStatus.MainDataPcStatus)
             {
                 if (DataPcStatusChangeDelegate != null)
                 {
