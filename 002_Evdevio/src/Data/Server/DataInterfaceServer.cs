@@ -182,6 +182,11 @@ namespace Evdevio.Data.Server
                 _logger.Error(e, "[handleRequestCustomerDrug]Message Sending Error");
             }
 
+            if(customer == null)
+            {
+                return;
+            }
+
             if(mewCustomerFlag == false)
             {
                 // 마지막내원일자 갱신
