@@ -49,7 +49,7 @@ namespace Evdevio.Util
             if (serviceCtrl == null) return;
 
             serviceCtrl.Start();
-            serviceCtrl.WaitForStatus(ServiceControllerStatus.Running);
+            serviceCtrl.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
         }
 
         public static void StopService(String serviceName)
@@ -58,7 +58,7 @@ namespace Evdevio.Util
             if (serviceCtrl == null) return;
 
             serviceCtrl.Stop();
-            serviceCtrl.WaitForStatus(ServiceControllerStatus.Stopped);
+            serviceCtrl.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
         }
 
     }
