@@ -107,7 +107,7 @@ namespace Evdevio.Util
                 .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 .SelectMany(n => n.GetIPProperties()?.GatewayAddresses)
                 .Select(g => g?.Address)
-                .Where(a => a != null)
+                .Where(a => a != null && a.AddressFamily == AddressFamily.InterNetwork)
                 .FirstOrDefault();
         }
 
