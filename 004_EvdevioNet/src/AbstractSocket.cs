@@ -69,10 +69,12 @@ namespace Evdevio.Net {
 
 		public virtual void Close() {
 			_logger.Trace("Close");
-			// Shutdown is only attempted on a bound or connected socket, so closing a fresh
+			// Shutdown is only attempted on a connected socket; closing a fresh
 			// unbound socket does nothing.
 			if (Handle != null && (Handle.Connected || Handle.IsBound)) {
-				Handle.Shutdown(SocketShutdown.Both);
+				if (Handle.Connected) {
+					Handle.Shutdown(SocketShutdown.Both);
+				}
 				Handle.Close();
 			}
 		}
