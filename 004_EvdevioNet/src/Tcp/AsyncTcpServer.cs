@@ -35,6 +35,7 @@ namespace Evdevio.Net.Tcp {
 			}
 
 			if (!IsStarted) {
+				DoListen = true;
 				new Thread(() => {
 					Listen();
 				}).Start();
