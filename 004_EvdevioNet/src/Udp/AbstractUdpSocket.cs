@@ -25,7 +25,7 @@ namespace Evdevio.Net.Udp {
 			Handle.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
 
 			// Goes to the broadcast address setting (GlobalProperty.GetBroadcastAddress) on the given port.
-			Handle.SendTo(message, SocketFlags.Broadcast, communicationPoint);
+			Handle.SendTo(message, SocketFlags.None, communicationPoint);
 		}
 
 		public void SendBroadcastThenClose(byte[] message, int peerPort) {
