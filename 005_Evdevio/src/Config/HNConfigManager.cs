@@ -88,10 +88,9 @@ namespace Evdevio.Config
             if (hnServiceConfig == null && File.Exists(ServiceConfigFilePath))
             {
                 // 최초 읽어왔었는지 체크.
-                configFileInfo = new FileInfo(ServiceConfigFilePath);
-                // Both FileInfo values are the same here, so this time check never passes on this
-                // branch. A file that appears after startup is only read through UpdateAll.
-                nowConfigFileInfo = configFileInfo;
+                configFileInfo = null;
+                // No load time is kept on this branch, so the file is read below.
+                nowConfigFileInfo = new FileInfo(ServiceConfigFilePath);
             }
             else if (hnServiceConfig != null)
             {
@@ -103,19 +102,22 @@ namespace Evdevio.Config
                 return;
             }
             // 이전 파일시간과 비교하여 변경되었으면 다시 로딩.
-            if (configFileInfo.LastWriteTime.CompareTo(nowConfigFileInfo.LastWriteTime) < 0)
+            if (configFileInfo == null || configFileInfo.LastWriteTime.CompareTo(nowConfigFileInfo.LastWriteTime) < 0)
             {
                 _logger.Debug("설정파일이 변경되어 다시 업로드 함.");
                 try
                 {
-                    // The new time is stored before the read, so a failed read is not retried
-                    // until the file changes again.
-                    configFileInfo = nowConfigFileInfo;
+                    // The new time is stored only after a successful read, so a failed read is
+                    // tried again on the next call.
                     String serviceConfigJson = File.ReadAllText(ServiceConfigFilePath, System.Text.Encoding.UTF8);
-                    // Only I/O and access errors are caught here; bad JSON makes Deserialize throw
-                    // to the caller of the Get method.
+                    // Bad JSON makes Deserialize throw ArgumentException, which is caught below.
                     hnServiceConfig = new JavaScriptSerializer().Deserialize<HNServiceConfig>(serviceConfigJson);
+                    configFileInfo = nowConfigFileInfo;
                     IsConfigReady = true;
+                }
+                catch (ArgumentException e)
+                {
+                    _logger.Error("설정파일 직렬화 오류 - 설정파일명 : " + ServiceConfigFilePath, e);
                 }
                 catch (IOException e)
                 {
@@ -555,7 +557,7 @@ namespace Evdevio.Config
             {
                 // With no hash key, this PC becomes the main PC only if one of its local IPs
                 // matches the set IP; otherwise the server's record is taken.
-                if (localComputerNetInfos.Any(computer => computer.PcIpAddress.Equals(mainDataPc.PcIpAddress)))
+                if (mainDataPc != null && localComputerNetInfos.Any(computer => computer.PcIpAddress.Equals(mainDataPc.PcIpAddress)))
                 {
                     //지금 설정하는 PC가 신규 등록하는 PC이면
                     // 서버에 해당 pc Unique Key 인덱스를 새로 추가해달라고 요청.
