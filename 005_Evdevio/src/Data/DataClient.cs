@@ -296,7 +296,13 @@ namespace Evdevio.Data {
 
             reqMessage.MessageBody = msg;
 
-            DoctorDataQryRspMsg rspMsg = (DoctorDataQryRspMsg)this.sendMessage(reqMessage).MessageBody;
+            InternalMessage rspMessage = this.sendMessage(reqMessage);
+
+            if (rspMessage == null) {
+                return null;
+            }
+
+            DoctorDataQryRspMsg rspMsg = (DoctorDataQryRspMsg)rspMessage.MessageBody;
 
             // An empty list is turned into null, so callers see null for "none found".
             if (rspMsg.DoctorServiceList != null && rspMsg.DoctorServiceList.Count > 0) {
@@ -324,7 +330,13 @@ namespace Evdevio.Data {
 
             reqMessage.MessageBody = msg;
 
-            DoctorDataQryRspMsg rspMsg = (DoctorDataQryRspMsg)this.sendMessage(reqMessage).MessageBody;
+            InternalMessage rspMessage = this.sendMessage(reqMessage);
+
+            if (rspMessage == null) {
+                return null;
+            }
+
+            DoctorDataQryRspMsg rspMsg = (DoctorDataQryRspMsg)rspMessage.MessageBody;
 
             // The list is returned as the server sent it, and may be empty or null.
             return rspMsg.DoctorServiceList;
@@ -352,7 +364,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg)rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg)rspMessage.MessageBody;
         }
 
         /// <summary>
@@ -370,6 +382,10 @@ namespace Evdevio.Data {
             reqMessage.MessageBody = msg;
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
+
+            if (rspMessage == null) {
+                return null;
+            }
 
             CustomerContentsQryRspMsg rspMsg = (CustomerContentsQryRspMsg)rspMessage.MessageBody;
 
@@ -398,7 +414,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg)rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg)rspMessage.MessageBody;
         }
 
         /// <summary>
@@ -421,7 +437,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg) rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg) rspMessage.MessageBody;
         }
 
         /// <summary>
@@ -442,7 +458,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg) rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg) rspMessage.MessageBody;
         }
 
         /// <summary>
@@ -459,6 +475,10 @@ namespace Evdevio.Data {
             reqMessage.MessageBody = msg;
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
+
+            if (rspMessage == null) {
+                return null;
+            }
 
             PharmacistDataQryRspMsg rspMsg = (PharmacistDataQryRspMsg) rspMessage.MessageBody;
 
@@ -480,6 +500,10 @@ namespace Evdevio.Data {
             msg.Name = name;
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
+
+            if (rspMessage == null) {
+                return null;
+            }
 
             PharmacistDataQryRspMsg rspMsg = (PharmacistDataQryRspMsg) rspMessage.MessageBody;
 
@@ -505,7 +529,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg)rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg)rspMessage.MessageBody;
         }
 
         /// <summary>
@@ -524,7 +548,7 @@ namespace Evdevio.Data {
 
             InternalMessage rspMessage = this.sendMessage(reqMessage);
 
-            return (GeneralRspMsg)rspMessage.MessageBody;
+            return rspMessage == null ? null : (GeneralRspMsg)rspMessage.MessageBody;
         }
 
 
