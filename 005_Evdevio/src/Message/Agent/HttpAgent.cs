@@ -54,7 +54,7 @@ namespace Evdevio.Message.Agent
             _logger.Trace(">>> executeRequest Start");
 
             System.Net.ServicePointManager.Expect100Continue = true;
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls12;
 
             Uri uri = null;
             if (BaseUri != null) {
@@ -118,9 +118,14 @@ namespace Evdevio.Message.Agent
                         int totalCount = 0, seekStart = 0;
                         while (totalCount < httpWebResponse.ContentLength)
                         {
-                            totalCount += 
+                            int readCount = 
                                 responseStream.Read(webResponseBody, seekStart, 
                                                     (int)httpWebResponse.ContentLength - totalCount);
+                            if (readCount == 0)
+                            {
+                                throw new IOException("Connection closed before the full response body was received.");
+                            }
+                            totalCount += readCount;
                             seekStart = totalCount;
                         }
                     }
@@ -128,10 +133,10 @@ namespace Evdevio.Message.Agent
                     {
                         if (httpWebResponse.GetResponseHeader("Transfer-Encoding").Equals("chunked"))
                         {
-                            using (StreamReader chunkedStreamReader = new StreamReader(responseStream, Encoding.UTF8))
+                            using (MemoryStream chunkedStream = new MemoryStream())
                             {
-                                string chunkedBody = chunkedStreamReader.ReadToEnd();
-                                webResponseBody = Encoding.UTF8.GetBytes(chunkedBody);
+                                responseStream.CopyTo(chunkedStream);
+                                webResponseBody = chunkedStream.ToArray();
                             }
                         }
                     }
