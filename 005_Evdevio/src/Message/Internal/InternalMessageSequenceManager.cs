@@ -43,48 +43,51 @@ namespace Evdevio.Message.Internal
         }
 
         /// <summary>
-        /// Reads the stored number, adds one, writes it back and returns it. The lock is not held
-        /// here, so concurrent callers may read the same value. Missing, empty or unparsable files
+        /// Reads the stored number, adds one, writes it back and returns it. The lock is held
+        /// here, so concurrent callers never read the same value. Missing, empty or unparsable files
         /// all count as 0, so the next value is 1.
         /// </summary>
         public int GetMessageSequence()
         {
-            string seqFilePath = Path.Combine( AppDirectoryManager.Instance.SequenceDir, SEQ_FILE_NAME );
-
-            string strSeq = string.Empty;
-            if ( File.Exists( seqFilePath ) )
+            lock ( syncLock )
             {
-                strSeq = File.ReadAllText( seqFilePath );
-                if ( string.IsNullOrEmpty( strSeq ) )
+                string seqFilePath = Path.Combine( AppDirectoryManager.Instance.SequenceDir, SEQ_FILE_NAME );
+
+                string strSeq = string.Empty;
+                if ( File.Exists( seqFilePath ) )
+                {
+                    strSeq = File.ReadAllText( seqFilePath );
+                    if ( string.IsNullOrEmpty( strSeq ) )
+                    {
+                        strSeq = "0";
+                    }
+                }
+                else
                 {
                     strSeq = "0";
                 }
-            }
-            else
-            {
-                strSeq = "0";
-            }
 
-            int intSeq = 0;
-            try
-            {
-                intSeq = Int32.Parse( strSeq );
-            }
-            catch
-            {
-                // nothing to do;
-            }
+                int intSeq = 0;
+                try
+                {
+                    intSeq = Int32.Parse( strSeq );
+                }
+                catch
+                {
+                    // nothing to do;
+                }
 
-            // Wraps after 999999 to 0, e.g. a stored 999999 returns 0 and the next call returns 1.
-            intSeq++;
-            if ( intSeq > MAX_FILE_INDEX_VALUE )
-            {
-                intSeq = 0;
+                // Wraps after 999999 to 0, e.g. a stored 999999 returns 0 and the next call returns 1.
+                intSeq++;
+                if ( intSeq > MAX_FILE_INDEX_VALUE )
+                {
+                    intSeq = 0;
+                }
+
+                File.WriteAllText( seqFilePath, intSeq.ToString() );
+
+                return intSeq;
             }
-
-            File.WriteAllText( seqFilePath, intSeq.ToString() );
-
-            return intSeq;
         }
     }
 }
