@@ -40,6 +40,13 @@ namespace Evdevio.Transfer.Message
                     }
 
                     RemainingReadByteLength = _fileTransferMessage.MessageLength - _totalReadByteLength;
+
+                    if (_totalReadByteLength >= _fileTransferMessage.MessageLength)
+                    {
+                        ReadCompleted = true;
+
+                        fileStream.Close();
+                    }
                 }
                 else
                 {
