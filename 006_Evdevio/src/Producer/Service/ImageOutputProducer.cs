@@ -51,9 +51,8 @@ namespace Evdevio.Producer.Service
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start(htmlDoc);
                 
-                // Waits at most 500 ms; a slower render can still set the result to "S" after the
-                // caller has read it.
-                t.Join(500);
+                // Waits until the worker thread has finished rendering and saving.
+                t.Join();
                 // Adds 2 to the supplied-service total for the image output.
                 PharmServiceResult.serviceResultType += 2;
                 ServiceSupplyResult.serviceCompleteTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -84,13 +83,12 @@ namespace Evdevio.Producer.Service
                 {
                     if (serviceOption.optionName.Equals("width"))
                     {
-                        // int.Parse throws on a non-numeric value; on this worker thread that
-                        // exception is not caught.
-                        imageWidth = int.Parse(serviceOption.optionValue);
+                        // A non-numeric value keeps the default.
+                        imageWidth = ParseOrDefault(serviceOption.optionValue, imageWidth);
                     }
                     else if (serviceOption.optionName.Equals("height"))
                     {
-                        imageHeight = int.Parse(serviceOption.optionValue);
+                        imageHeight = ParseOrDefault(serviceOption.optionValue, imageHeight);
                     }
                 }
             }
@@ -128,6 +126,12 @@ namespace Evdevio.Producer.Service
 
         }
 
+        private static int ParseOrDefault(string value, int fallback)
+        {
+            int parsed;
+            return int.TryParse(value, out parsed) ? parsed : fallback;
+        }
+
         private  void B5Html_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             _logger.Trace("[Method]B5Html_DocumentCompleted called");
@@ -143,11 +147,11 @@ namespace Evdevio.Producer.Service
                 {
                     if (serviceOption.optionName.Equals("startX"))
                     {
-                        startX = int.Parse(serviceOption.optionValue);
+                        startX = ParseOrDefault(serviceOption.optionValue, startX);
                     }
                     else if (serviceOption.optionName.Equals("startY"))
                     {
-                        startY = int.Parse(serviceOption.optionValue);
+                        startY = ParseOrDefault(serviceOption.optionValue, startY);
                     }
                 }
             }
