@@ -161,8 +161,9 @@ namespace Evdevio.Producer.Service
                         ServiceSupplyResult.result = "S";
 
                     }
-                    catch
+                    catch (System.Exception printException)
                     {
+                        _logger.Error(printException, "[Method]B5Html_DocumentCompleted - Print Exception");
                     }
                 }
             }
