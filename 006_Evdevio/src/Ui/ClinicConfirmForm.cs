@@ -120,6 +120,7 @@ namespace Evdevio.Ui
             else
             {
                 // A cleared department selection (index -1) shows every group again.
+                this.SelectedClinicItem = null;
                 this.dataGridView_DoctorGroup.DataSource = pharmGroupList;
                 this.dataGridView_DoctorGroup.ClearSelection();
             }
