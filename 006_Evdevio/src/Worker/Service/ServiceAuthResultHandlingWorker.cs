@@ -155,8 +155,8 @@ namespace Evdevio.Worker.Service
                 else
                 {
                     var serverSupplyServices = 0;
-                    // The null check here does not protect the loop below, which throws on a null
-                    // supply list.
+                    // A null supply list is skipped here and in the loop below, so no supply
+                    // results are recorded for it.
                     if (svcAuthResponse.serviceSupplyInfoList != null)
                         foreach (var svc in svcAuthResponse.serviceSupplyInfoList)
                             if (svc.serviceType.Equals("DTS_A4") || svc.serviceType.Equals("DTS_B5"))
@@ -164,16 +164,17 @@ namespace Evdevio.Worker.Service
                             else if (svc.serviceType.StartsWith("HNS"))
                                 serverSupplyServices += 8;
 
-                    foreach (var s in svcAuthResponse.serviceSupplyInfoList)
-                    {
-                        ServiceSupplyResult supplyResult = new ServiceSupplyResult();
-                        supplyResult.result = "F";
-                        supplyResult.serviceType = s.serviceType;
-                        supplyResult.outputMethod = s.outputMethod;
-                        supplyResult.supplyDenial = "N";
-                        processServiceSupply(serverSupplyServices, s, serviceRequestMessge, ref psResult, ref supplyResult);
-                        ServiceProcessResult.ServiceSupplyResultList.Add(supplyResult);
-                    }
+                    if (svcAuthResponse.serviceSupplyInfoList != null)
+                        foreach (var s in svcAuthResponse.serviceSupplyInfoList)
+                        {
+                            ServiceSupplyResult supplyResult = new ServiceSupplyResult();
+                            supplyResult.result = "F";
+                            supplyResult.serviceType = s.serviceType;
+                            supplyResult.outputMethod = s.outputMethod;
+                            supplyResult.supplyDenial = "N";
+                            processServiceSupply(serverSupplyServices, s, serviceRequestMessge, ref psResult, ref supplyResult);
+                            ServiceProcessResult.ServiceSupplyResultList.Add(supplyResult);
+                        }
                 }
 
                 // The overall result is "S" even when individual supplies fail; failures show up
