@@ -84,17 +84,14 @@ namespace Evdevio.Worker.Service
                     ServiceProcessResult.PharmServiceResult.reasonCode = (int) PharmacyResultCode.PC_ERR_01_AUTH_FAIL;
                     ServiceProcessResult.PharmServiceResult.reasonDescription =
                         ServiceResultDescription.GetServiceResultDescription(ServiceResultCode.PC_ERR_01_AUTH_FAIL);
-                    // The message keeps only part of the password. Substring(4) throws if the
-                    // password is shorter than 4 characters, and that exception would replace the
-                    // auth failure.
+                    // The message keeps no part of the password.
                     var errorMessage =
                         String.Format(
-                            @"[서비스인증요청실패]서비스사용자={0}, 실패코드={1}, 실패사유={2}, 서비스일련번호:{3}, 인증암호:****{4}",
+                            @"[서비스인증요청실패]서비스사용자={0}, 실패코드={1}, 실패사유={2}, 서비스일련번호:{3}, 인증암호:****",
                             ServiceProcessResult.Customer.MaskedName,
                             response.authFailReasonCode,
                             response.authFailReasonDesc,
-                            ServiceProcessResult.ServiceUsageAuthRequest.serviceAuthInfo.serviceId,
-                            ServiceProcessResult.ServiceUsageAuthRequest.serviceAuthInfo.servicePassword.Substring(4));
+                            ServiceProcessResult.ServiceUsageAuthRequest.serviceAuthInfo.serviceId);
                     throw new PharmServiceException(ServiceProcessResult.PharmServiceResult, "서비스인증요청실패",
                                                     new System.Exception(errorMessage));
                 }
