@@ -39,9 +39,9 @@ namespace Evdevio.Wizard
                 return false;
             }
 
-            // The selection from cmbMyPc is what gets saved. cmbDataPc, which btnThisIsMain fills,
-            // is never read here.
-            Computer dataPc = myComputer;
+            // The data PC shown in cmbDataPc, which Ready and btnThisIsMain fill, is what gets saved.
+            // The selection from cmbMyPc is used only when cmbDataPc has no selection.
+            Computer dataPc = (Computer)this.cmbDataPc.SelectedItem ?? myComputer;
 
             HnServiceSetting.MainDataPc = dataPc;
             return true;

@@ -56,7 +56,7 @@ namespace Evdevio.Tests
                 w.Next(WizardStep.SELECT_SVC);
                 ChooseSettingsToFinal(w, boxes, false);
 
-                HNServiceConfig written = FinishAndRead(w, "pharm#2024");
+                HNServiceConfig written = FinishAndRead(w, "pharm#2024", "127.0.0.1");   // the data PC of TestHome's config, shown and kept
                 Assert.Equal("hnpharm01", written.HNSubscriptionInfo.LoginId);
                 Assert.Equal("1001", written.HNSubscriptionInfo.ServiceId);
                 Assert.False(written.HNSubscriptionInfo.IsNorladorCustomer);
@@ -90,7 +90,7 @@ namespace Evdevio.Tests
                 w.Next(WizardStep.SELECT_SVC);
                 ChooseSettingsToFinal(w, boxes, true);
 
-                HNServiceConfig written = FinishAndRead(w, "pharm#2024");
+                HNServiceConfig written = FinishAndRead(w, "pharm#2024", WindowsNetUtil.FindLocalComputerNetworkInfo()[0].PcIpAddress);
                 Assert.Equal("hnpharm01", written.HNSubscriptionInfo.LoginId);
                 Assert.Equal("1001", written.HNSubscriptionInfo.ServiceId);
                 Assert.True(written.HNSubscriptionInfo.IsNorladorCustomer);
@@ -121,7 +121,7 @@ namespace Evdevio.Tests
                 w.Next(WizardStep.SELECT_SVC);
                 ChooseSettingsToFinal(w, boxes, true);
 
-                HNServiceConfig written = FinishAndRead(w, "new#Pass24");
+                HNServiceConfig written = FinishAndRead(w, "new#Pass24", WindowsNetUtil.FindLocalComputerNetworkInfo()[0].PcIpAddress);
                 Assert.Equal(freeId, written.HNSubscriptionInfo.LoginId);
                 Assert.Equal("1002", written.HNSubscriptionInfo.ServiceId);
                 Assert.True(written.HNSubscriptionInfo.IsNorladorCustomer);
@@ -276,7 +276,7 @@ namespace Evdevio.Tests
         /// FINAL's own completion (what [완료] runs before the base's closing dialog, which would end
         /// the application), then the file read back by a new HNConfigManager.
         /// </summary>
-        private static HNServiceConfig FinishAndRead(Wizard w, string password)
+        private static HNServiceConfig FinishAndRead(Wizard w, string password, string dataPcAddress)
         {
             Assert.True(((IConfigWizard)w.Page).IsCompleted());
             HNConfigManager reader = (HNConfigManager)Activator.CreateInstance(typeof(HNConfigManager), true);
@@ -289,8 +289,8 @@ namespace Evdevio.Tests
             Assert.Equal("WizardEnvlPrinter", setting.EnvlPrinterName);
             Assert.Equal("PAPR", setting.PrintOutputType);
             Assert.Equal("N", setting.SinglePagePrinting);
-            Assert.Equal(WindowsNetUtil.FindLocalComputerNetworkInfo()[0].PcIpAddress, setting.MainDataPc.PcIpAddress);   // this PC, not the 127.0.0.1 of TestHome
-            Assert.NotNull(setting.MainDataPc.PcHashKey);
+            Assert.Equal(dataPcAddress, setting.MainDataPc.PcIpAddress);
+            Assert.Equal(dataPcAddress == "127.0.0.1", setting.MainDataPc.PcHashKey == null);   // TestHome's data PC has no hash key, this PC's entries have one
             Assert.Equal(Environment.MachineName, setting.LastUpdatePcName);
             HNSubscriptionInfo subscription = config.HNSubscriptionInfo;
             Assert.Equal(password, PasswordEncryptor.DecryptPassword(subscription.LoginId, subscription.ServiceId, subscription.LoginPassword));
