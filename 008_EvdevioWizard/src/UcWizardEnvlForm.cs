@@ -53,6 +53,8 @@ namespace Evdevio.Wizard {
                         // The counter matches each ListViewItem to the image just added to the
                         // ImageList. It is only correct while both lists start empty and grow
                         // together one entry at a time.
+                        lvEnvlFromImgView.Items.Clear();
+                        ilEnvlFormImgList.Images.Clear();
                         var i = 0;
                         foreach (var info in response.envelopeInfoList)
                         {
