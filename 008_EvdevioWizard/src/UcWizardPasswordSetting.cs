@@ -49,13 +49,13 @@ namespace Evdevio.Wizard
             {
                 ChangeLookInvalid(lbValidPassword);
             }
+            tbPasswordConfirm_TextChanged(tbPasswordConfirm, e);
         }
 
         private void tbPasswordConfirm_TextChanged(object sender, System.EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            // The confirmation is checked against the password only when the confirmation box
-            // itself changes.
+            // The confirmation is checked against the password whenever either box changes.
             if (tbPassword.Text.Equals(textBox.Text))
             {
                 ChangeLookValid(lbValidPasswordConfirm);
