@@ -43,7 +43,7 @@ namespace Evdevio.Wizard
                 return false;
             }
 
-            // Paper buttons are enabled only when the plan has a DTS product, so the paper warning
+            // Paper buttons are enabled only when the plan has a DTS or HNS product, so the paper warning
             // appears only for such plans.
             if (rbtnA4Paper.Enabled && !rbtnA4Paper.Checked && !rbtnB5Paper.Checked) {
                 DialogResult select = MessageBox.Show("헬스네비 서비스 용지를 선택하지 않았습니다.\n계속하시겠습니까?", "헬스네비 서비스 용지 선택 확인", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -163,6 +163,8 @@ namespace Evdevio.Wizard
                 }
                 else if (product.productCode.Equals("HNS_A4") || product.productCode.Equals("HNS_B5"))
                 {
+                    rbtnA4Paper.Enabled = true;
+                    rbtnB5Paper.Enabled = true;
                     cbHnsPrint.Enabled = true;
                 }
             }
