@@ -337,11 +337,14 @@ namespace Evdevio.Tests
 
             using (PelmerelUi ui = new PelmerelUi())
             {
+                // An option of the other tab, stored at once, stays through the save.
+                Find<CheckBox>(ui.ShowPage<UcServiceSetting>("서비스환경설정"), "cbEpharmFlag").Checked = true;
                 SaveServiceEnvironment(ui, "TEST-PRN", "150일");
                 Assert.Equal(new[] { "서비스설정정보 저장완료" }, ui.Driver.MessageBoxes);
             }
 
             HNServiceSetting local = HNConfigManager.Instance.GetServiceSetting();
+            Assert.True(local.EPharmProgUseFlag);
             Assert.Equal(new[] { "DTS_A4", "HNS_A4" }, local.AvailableServices);
             Assert.Equal(150, local.ServiceRecordStoreDays);
 

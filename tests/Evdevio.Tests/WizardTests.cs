@@ -239,6 +239,23 @@ namespace Evdevio.Tests
             }
         }
 
+        /// <summary>What the wizard writes reaches a program started before it, and a broken edit of it is not thrown at the getters.</summary>
+        [Fact]
+        public void AConfigWrittenAfterTheStartIsReadAndABrokenOneIsKeptOut()
+        {
+            string path = System.IO.Path.Combine(Evdevio.Global.AppDirectoryManager.Instance.ConfigDir, "evdevioService.config");
+            string written = System.IO.File.ReadAllText(path);
+            System.IO.File.Delete(path);
+            HNConfigManager reader = (HNConfigManager)Activator.CreateInstance(typeof(HNConfigManager), true);
+            Assert.Null(reader.GetServiceSetting());
+            System.IO.File.WriteAllText(path, written);
+            Assert.Equal("127.0.0.1", reader.GetServiceSetting().MainDataPc.PcIpAddress);
+
+            System.IO.File.WriteAllText(path, "{ \"HNServiceSetting\": ");
+            System.IO.File.SetLastWriteTime(path, DateTime.Now.AddMinutes(1));
+            Assert.Equal("127.0.0.1", reader.GetServiceSetting().MainDataPc.PcIpAddress);
+        }
+
         // ---- helpers ----
 
         private static Host<UcWizardEnvlForm> Envelope(string serviceWay, params string[] services)
