@@ -1,6 +1,6 @@
 // Stand-in for the remote service server (HNProperties.GetServiceDomainUrl()), which can't be had.
 // HttpListener on 127.0.0.1:<port, default 18080>. It answers the paths PharmHttpAgent/HttpAgent call, using the
-// 005 Message/Service classes as JSON (JavaScriptSerializer) exactly as the client sends and reads them.
+// Message/Service classes of Evdevio.Common as JSON (JavaScriptSerializer) exactly as the client sends and reads them.
 // Every answer is computed from the request and the state file (args[1], default data/service_state.json beside
 // the exe), which is written back after every POST. Update files and envelope images: GET /files/<name>,
 // served from the "files" folder beside the state file. Usage: mono ServiceServer.exe [port] [state.json]

@@ -1,6 +1,6 @@
 // Stand-in for the remote service server (HNProperties.GetServiceDomainUrl()), which can't be had.
 // The state it keeps: loaded from the JSON data file at start and written back after every POST.
-// Wire classes of 005 Message/Service are reused wherever they fit.
+// Wire classes of Evdevio.Common's Message/Service are reused wherever they fit.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
