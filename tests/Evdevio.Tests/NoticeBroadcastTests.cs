@@ -1,5 +1,10 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Evdevio.Config;
+using Evdevio.Global;
+using Evdevio.Logger;
 using Evdevio.Message.Internal;
 using Evdevio.Message.Server;
 using Xunit;
@@ -13,6 +18,25 @@ namespace Evdevio.Tests
         public void ANoticeReachesTheListenerAtTheConfiguredAddress()
         {
             TestHome.WriteConfig();
+
+            // With the port held by another program, the listener's failure is logged, not left
+            // unhandled to end the process (the test host keeps living after one).
+            Log4NetInitializer.init();
+            string log = Path.Combine(AppDirectoryManager.Instance.LogDir, "evdevio_test.log");
+            using (Socket holder = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                holder.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                holder.Bind(new IPEndPoint(IPAddress.Any, GlobalProperty.InternalMessagePort));
+                InternalMessageDeliver blocked = new InternalMessageDeliver();
+                blocked.StartService();
+                Thread.Sleep(500);
+                blocked.StopService();
+            }
+            using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                Assert.Contains("Address already in use", reader.ReadToEnd());
+            }
+
             InternalMessage received = null;
             ManualResetEvent arrived = new ManualResetEvent(false);
             InternalMessageDeliver deliver = new InternalMessageDeliver();

@@ -38,11 +38,10 @@ namespace Evdevio.Net.Udp {
 		private void handleService() {
 			// The port comes from GlobalProperty.InternalMessagePort, not from a constructor
 			// argument.
-			Bind(GlobalProperty.InternalMessagePort);
-			IsStarted = true;
-
-			
 			try {
+				Bind(GlobalProperty.InternalMessagePort);
+				IsStarted = true;
+
 				byte[] recvBuffer;
 				int recvBufferBytesRead = -1;
 				// Starts null; an assembler is only created when a datagram with data arrives.
