@@ -65,8 +65,8 @@ namespace Evdevio.Update.Manager
                 {
                     foreach (var clientProgramUpdateData in clientProgramUpdateResponse.updateInfos)
                     {
-                        var assemInfo = AssemblyInfos[clientProgramUpdateData.progId];
-                        if (assemInfo == null)
+                        ManagingAssemblyInfo assemInfo;
+                        if (!AssemblyInfos.TryGetValue(clientProgramUpdateData.progId, out assemInfo))
                         {
                             assemInfo = new ManagingAssemblyInfo();
                             assemInfo.AssemblyName = clientProgramUpdateData.progFileName;
@@ -76,7 +76,7 @@ namespace Evdevio.Update.Manager
                         assemInfo.UpdateMethod = clientProgramUpdateData.updateMethod;
                         assemInfo.UpdateFileMD5 = clientProgramUpdateData.md5;
                         assemInfo.UpdateArgs = clientProgramUpdateData.installArgs;
-                        if (!assemInfo.CurrentAssemblyVersion.Equals(assemInfo.UpdateAssemblyVersion))
+                        if (!assemInfo.UpdateAssemblyVersion.Equals(assemInfo.CurrentAssemblyVersion))
                         {
                             assemInfo.UpdateFlag = true;
                             UpdateSummary.HasUpdate = true;
