@@ -99,7 +99,10 @@ namespace Evdevio.Cache
             try
             {
                 // A missing key throws KeyNotFoundException, which is caught and only traced.
-                res = drugImageDictionary[filename];
+                lock (drugDicLock)
+                {
+                    res = drugImageDictionary[filename];
+                }
             }
             catch (KeyNotFoundException knfe)
             {
@@ -117,14 +120,20 @@ namespace Evdevio.Cache
 
         public FileResource UpdateDrugImageFile(string filename, byte[] fileContent)
         {
-            return UpdateCacheFile(filename, fileContent,
-                drugImageDirectory, drugImageDictionary);
+            lock (drugDicLock)
+            {
+                return UpdateCacheFile(filename, fileContent,
+                    drugImageDirectory, drugImageDictionary);
+            }
         }
 
         public FileResource UpdatePictogramImageFile(string filename, byte[] fileContent)
         {
-            return UpdateCacheFile(filename, fileContent,
-                pictogramImageDirectory, pictogramImageDictionary);
+            lock (pictoDicLock)
+            {
+                return UpdateCacheFile(filename, fileContent,
+                    pictogramImageDirectory, pictogramImageDictionary);
+            }
         }
 
         /// <summary>
