@@ -222,6 +222,17 @@ namespace Evdevio.Message.Internal
                     this.MessageBody = deSerizalizer.Deserialize<CustomerDrugQryRspMsg>( messageBodyString );
                 }
             }
+            else if (this.MessageHeader.MessageId.EndsWith(MSG_ID_UPD_CUS_DRG))
+            {
+                if (this.MessageHeader.MessageId.StartsWith(PREFIX_SEND))
+                {
+                    this.MessageBody = deSerizalizer.Deserialize<CustomerDrugQryReqMsg>( messageBodyString );
+                }
+                else
+                {
+                    this.MessageBody = deSerizalizer.Deserialize<GeneralRspMsg>( messageBodyString );
+                }
+            }
             else if (this.MessageHeader.MessageId.EndsWith(MSG_ID_UPD_CUS_DAT))
             {
                 if (this.MessageHeader.MessageId.StartsWith(PREFIX_SEND))
