@@ -12,6 +12,11 @@ namespace Evdevio.Message.Handler
     {
         protected static readonly ILogger _logger = LoggerFactory.GetLogger(typeof(InternalMessageAssembler));
 
+        /// <summary>
+        /// Largest body a peer may declare; a longer one is refused before its buffer is allocated.
+        /// </summary>
+        public const int MAX_BODY_BYTE_LENGTH = 64 * 1024 * 1024;
+
         private InternalMessage _internalMessage = new InternalMessage();
 
         private int _totalReadByteLength;
@@ -54,7 +59,7 @@ namespace Evdevio.Message.Handler
                     _bodyByteLength = int.Parse(_internalMessage.MessageHeader.BodyLength); ;
 
                     int receivedBodyLength = _totalReadByteLength - _headerByteLength;
-                    if (_bodyByteLength < 0 || receivedBodyLength > _bodyByteLength)
+                    if (_bodyByteLength < 0 || _bodyByteLength > MAX_BODY_BYTE_LENGTH || receivedBodyLength > _bodyByteLength)
                     {
                         throw new System.IO.InvalidDataException("Invalid message body length: " + _internalMessage.MessageHeader.BodyLength);
                     }
