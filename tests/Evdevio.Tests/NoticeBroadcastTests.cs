@@ -23,6 +23,8 @@ namespace Evdevio.Tests
             // unhandled to end the process (the test host keeps living after one).
             Log4NetInitializer.init();
             string log = Path.Combine(AppDirectoryManager.Instance.LogDir, "evdevio_test.log");
+            // Only what this run appends is read: an earlier run's failure stays in the file.
+            long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
             using (Socket holder = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
             {
                 holder.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
@@ -32,8 +34,10 @@ namespace Evdevio.Tests
                 Thread.Sleep(500);
                 blocked.StopService();
             }
-            using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            using (FileStream stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader reader = new StreamReader(stream))
             {
+                stream.Seek(logged, SeekOrigin.Begin);
                 Assert.Contains("Address already in use", reader.ReadToEnd());
             }
 
